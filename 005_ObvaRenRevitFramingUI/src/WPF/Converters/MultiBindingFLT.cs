@@ -1,0 +1,109 @@
+using ObvaRen.Revit.FramingExtensions4D;
+using ObvaRen.Revit.FramingExtensions4D.Classes.Configuration.ConfigurationFilters;
+using ObvaRen.Revit.FramingExtensions4D.Classes.Utils;
+using ObvaRen.Revit.FramingExtensions4D.Forms.MarkupExtensions.MultilangEnumerationExtension;
+using ObvaRen.Revit.FramingExtensions4D.Frame.Layers;
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Windows.Data;
+using System.Windows.Markup;
+
+namespace ObvaRen.Revit.FramingUI.WPF.Converters
+{
+    public class MultiBindingFLT : MarkupExtension, IMultiValueConverter
+    {
+        public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
+        {
+            try
+            {
+                // values[0] must be an EnumerationMember array; anything else throws and the input
+                // is returned unchanged.
+                var tmp = (values[0] as EnumerationMember[]).ToList();
+                // Mutates the shared members, so "None" is written into the source array items
+                // too.
+                SetNoneStringFornInvalidConfigurations(tmp);
+                var allowed = GLOBAL_SETTINGS.GetDisabledLayerTypes();
+
+                // Despite its name, allowed holds the layer types disabled globally, which are
+                // removed.
+                tmp.RemoveAll(x => allowed.Contains((FrameLayerType)x.Value));
+
+                if (values.Count() > 1 && values[1] is HostObjectLayerConfigVM hVM)
+                {
+                    // Core layers keep only membrane, frame surface, secondary frame, sheathing,
+                    // none, boundary and siding; layers outside the core lose membrane and frame
+                    // surface.
+                    if (hVM.IsInCoreBoundary)
+                        tmp.RemoveAll(x =>
+                        (FrameLayerType)x.Value != FrameLayerType.Membrane &&
+                        (FrameLayerType)x.Value != FrameLayerType.FrameSurface &&
+                        !FrameLayerTypeUtils.IsSecomdaryFrame((FrameLayerType)x.Value) &&
+                        !FrameLayerTypeUtils.IsSheathing((FrameLayerType)x.Value) &&
+                        (FrameLayerType)x.Value != FrameLayerType.None &&
+                        (FrameLayerType)x.Value != FrameLayerType.Boundary &&
+                        (FrameLayerType)x.Value != FrameLayerType.Siding);
+                    else if (hVM.IsExteriorFromCore)
+                        tmp.RemoveAll(x =>
+                        (FrameLayerType)x.Value == FrameLayerType.Membrane ||
+                        (FrameLayerType)x.Value == FrameLayerType.FrameSurface
+                        );
+                    else
+                        tmp.RemoveAll(x =>
+                        (FrameLayerType)x.Value == FrameLayerType.Membrane ||
+                        (FrameLayerType)x.Value == FrameLayerType.FrameSurface
+                        );
+
+
+                    var filter = FrameConfigurationsFilterProvider.GetCached();
+
+                    // A null filter means no further restriction.
+                    if (filter != null)
+                        tmp.RemoveAll(x => !filter.IsVisible((FrameLayerType)x.Value));
+
+                    // The layer's current type is re-added as a "Not found" entry if filtering
+                    // removed it, so the picker can still show the existing value.
+                    if (tmp.All(x => (FrameLayerType)x.Value != hVM.FramingLayerType))
+                        tmp.Add(new EnumerationMember()
+                        {
+                            Description = $"-- Not found - {EnumHellper.GetDescription(hVM.FramingLayerType)} --",
+                            Value = hVM.FramingLayerType
+                        });
+                }
+
+                return tmp.ToArray();
+            }
+            catch
+            {
+            }
+
+            return values[0];
+        }
+
+        private static void SetNoneStringFornInvalidConfigurations(List<EnumerationMember> tmp)
+        {
+            try
+            {
+                foreach (var member in tmp)
+                {
+                    if ((FrameLayerType)member.Value == FrameLayerType.None)
+                        member.Description = "None";
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        public object[] ConvertBack(object value, System.Type[] targetTypes, object parameter, System.Globalization.CultureInfo culture)
+        {
+            throw new System.NotSupportedException("Not implemented");
+        }
+
+        public override object ProvideValue(IServiceProvider serviceProvider)
+        {
+            return this;
+        }
+    }
+}

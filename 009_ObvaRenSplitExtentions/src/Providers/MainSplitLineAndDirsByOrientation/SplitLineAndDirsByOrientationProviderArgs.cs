@@ -1,0 +1,15 @@
+using ObvaRen.GeometryAnalyzer.ValueObjects;
+using ObvaRen.SplitExtentions.Enums;
+
+namespace ObvaRen.SplitExtentions.Providers.MainSplitLineAndDirsByOrientation
+{
+    /// <summary>
+    /// Input profile and split orientation for working out the split line.
+    /// </summary>
+    public class SplitLineAndDirsByOrientationProviderArgs
+    {
+        public ProfileByVectors Profile { get; private set; }
+
+        public SplitDirection SplitOrientation { get; private set; }
+    }
+}
