@@ -8,6 +8,12 @@ namespace ObvaRen.SplitExtentions.Providers.MainSplitLineAndDirsByOrientation
     /// </summary>
     public class SplitLineAndDirsByOrientationProviderArgs
     {
+        public SplitLineAndDirsByOrientationProviderArgs(ProfileByVectors profile, SplitDirection splitOrientation)
+        {
+            Profile = profile;
+            SplitOrientation = splitOrientation;
+        }
+
         public ProfileByVectors Profile { get; private set; }
 
         public SplitDirection SplitOrientation { get; private set; }

@@ -1,0 +1,7 @@
+namespace ObvaRen.Revit.FramingDimensioning.Common.Factories
+{
+    public interface IFactory<TResult, TArg>
+    {
+        TResult Create(TArg arg);
+    }
+}
