@@ -15,7 +15,10 @@ namespace Autodesk.Revit.DB
         public Document()
         {
             Settings = new Settings(this);
+            Create = new Creation.Document(this);
         }
+
+        public Creation.Document Create { get; }
 
         public string Title { get; set; } = "Project1";
         public string PathName { get; set; } = string.Empty;
@@ -26,6 +29,8 @@ namespace Autodesk.Revit.DB
         public IEnumerable<Element> Elements => _elements.Values.OrderBy(e => e.Id.IntegerValue);
 
         public Element GetElement(ElementId id) => id != null && _elements.TryGetValue(id.IntegerValue, out var element) ? element : null;
+
+        public Element GetElement(Reference reference) => GetElement(reference.ElementId);
 
         public Element GetElement(string uniqueId) => _elements.Values.FirstOrDefault(e => e.UniqueId == uniqueId);
 

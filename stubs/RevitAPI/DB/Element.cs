@@ -103,6 +103,14 @@ namespace Autodesk.Revit.DB
         }
 
         public override string ToString() => $"{GetType().Name} {Id} {Name}";
+
+        public ElementId LevelId => GetState<ElementId>("LevelId") ?? ElementId.InvalidElementId;
+
+        public GeometryObject GetGeometryObjectFromReference(Reference reference) =>
+            reference.FaceIndex >= 0 && this is RoofBase roof && reference.FaceIndex < roof.FacePolygons.Count ? roof.GetFaces()[reference.FaceIndex] : null;
+
+        public GeometryElement get_Geometry(Options options) =>
+            new GeometryElement(this is RoofBase roof ? new GeometryObject[] { new Solid(roof.GetFaces()) } : new GeometryObject[0]);
     }
 
     public class ElementType : Element

@@ -936,8 +936,7 @@ namespace ObvaRen.RoofSplit.Forms
         }
 
         /// <summary>
-        /// DeleteRoof returns no result that is used here. Whatever it does, false is always passed
-        /// to CommitTransaction.
+        /// DeleteRoof returns no result, and the deletion is always committed.
         /// </summary>
         private void cDeleteAllSidePanels_Task(object sender, EventArgs e)
         {
@@ -946,7 +945,7 @@ namespace ObvaRen.RoofSplit.Forms
 
             // ONLY_SIDE_ROOFS limits the deletion to side roofs. The sibling task uses ONLY_ROOFS.
             _splitManager.DeleteRoof(ObvaRen.SplitExtentions.Enums.CreateForType.ONLY_SIDE_ROOFS);
-            _splitManager.DocH.CommitTransaction(false);
+            _splitManager.DocH.CommitTransaction(true);
             this.listViewCommands.IsEnabled = true;
         }
 
@@ -958,8 +957,7 @@ namespace ObvaRen.RoofSplit.Forms
         }
 
         /// <summary>
-        /// Same as the side-panel delete task, but with ONLY_ROOFS, and false is again always
-        /// passed to CommitTransaction.
+        /// Same as the side-panel delete task, but with ONLY_ROOFS.
         /// </summary>
         private void cDeleteAllRoofPanels_Task(object sender, EventArgs e)
         {
@@ -967,7 +965,7 @@ namespace ObvaRen.RoofSplit.Forms
             _splitManager.DocH.StartTransaction((sender as System.Windows.Controls.MenuItem).Header.ToString());
 
             _splitManager.DeleteRoof(ObvaRen.SplitExtentions.Enums.CreateForType.ONLY_ROOFS);
-            _splitManager.DocH.CommitTransaction(false);
+            _splitManager.DocH.CommitTransaction(true);
             this.listViewCommands.IsEnabled = true;
         }
 
