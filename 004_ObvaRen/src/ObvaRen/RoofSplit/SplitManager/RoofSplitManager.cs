@@ -187,7 +187,7 @@ namespace ObvaRen.RoofSplit.SplitManager
                 return true;
             }
 
-            var axis = side.AxisOf(lines[0].GeometryCurve as Line);
+            var axis = Axis(side, lines);
             double from = side.Position(first.Item2, axis), to = side.Position(second.Item2, axis);
             DeleteLines(lines.Where(l => IsBetween(side.Position(l.GeometryCurve, axis), from, to)));
             return false;
@@ -209,6 +209,105 @@ namespace ObvaRen.RoofSplit.SplitManager
         {
             var roof = PickRoof();
             return roof != null && !DeleteLines(LayoutLines(d => d.RoofId == roof.Id));
+        }
+
+        /// <summary>
+        /// Picks a point on a panel and adds layout lines inside it by the rule.
+        /// </summary>
+        public bool SplitPanelToPanels(SplitBy splitBy, LayoutSplitOptions options)
+        {
+            var pick = PickPointOnSide();
+            if (pick == null)
+            {
+                return false;
+            }
+
+            var panel = FindPanel(pick.Item1, pick.Item2);
+            if (panel == null)
+            {
+                return true;
+            }
+
+            foreach (var offset in SplitPositions(splitBy, panel.Item3 - panel.Item2, options))
+            {
+                AddLines(pick.Item1, panel.Item1, panel.Item2 + offset, KindOf(pick.Item1));
+            }
+
+            return false;
+        }
+
+        /// <summary>
+        /// Picks two points on a panel and adds lines every array spacing from the first toward
+        /// the second, the first of them one spacing from the first point.
+        /// </summary>
+        public bool SplitPanelBySelected(LayoutSplitOptions options)
+        {
+            return SplitFromFirstToSecond(PanelSettings.ArraySpacing / MillimetresPerFoot);
+        }
+
+        /// <summary>
+        /// As SplitPanelBySelected, with the first line at the settings offset from the first
+        /// point; the offset dialog comes first when asked for, and closing it cancels.
+        /// </summary>
+        public bool SplitPanelByFirstToSecondWithOffset(bool showOffsetSettingForm, LayoutSplitOptions options)
+        {
+            if (showOffsetSettingForm && !ShowOffsetForm())
+            {
+                return false;
+            }
+
+            return SplitFromFirstToSecond(PanelSettings.Offset / MillimetresPerFoot);
+        }
+
+        /// <summary>
+        /// Picks a layout line between two panels and deletes it, so the two become one.
+        /// </summary>
+        public bool JoinPanels()
+        {
+            var reference = Pick(ObjectType.Element, IsLayoutLine, "promptPickLayoutLine");
+            if (reference != null)
+            {
+                Doc.Delete(reference.ElementId);
+            }
+
+            return false;
+        }
+
+        /// <summary>
+        /// By one: a picked layout line moves to line up with a picked reference line of another
+        /// side. By two: the lines of a picked side between the places of two reference lines
+        /// are spaced as the reference side's lines. One by one: by one, until Esc.
+        /// </summary>
+        public bool AllignSplits(AllignType allignType, LayoutSplitOptions options)
+        {
+            if (allignType == AllignType.BY_TWO)
+            {
+                return AllignByTwo() ?? false;
+            }
+
+            var isError = AllignByOne();
+            while (allignType == AllignType.ONE_BY_ONE && isError == false)
+            {
+                isError = AllignByOne();
+            }
+
+            return isError ?? false;
+        }
+
+        public void OpenSplitRoofSettings()
+        {
+            if (ShowSettings("cSplitRoofSettings", RoofSettings, nameof(RoofSplitSettings.PanelWidth), nameof(RoofSplitSettings.SplitAcrossSlope), nameof(RoofSplitSettings.WorkPointOffset)))
+            {
+                RoofSettings.Save();
+            }
+        }
+
+        public void OpenSplitPanelSettings()
+        {
+            if (ShowSettings("cSplitPanelSettings", PanelSettings, nameof(PanelSplitSettings.MaximalSpacing), nameof(PanelSplitSettings.ArraySpacing), nameof(PanelSplitSettings.Offset)))
+            {
+                PanelSettings.Save();
+            }
         }
 
         /// <summary>
@@ -262,6 +361,188 @@ namespace ObvaRen.RoofSplit.SplitManager
             }
         }
 
+        /// <summary>
+        /// Where the rule puts lines in a panel of the width, measured from its start.
+        /// </summary>
+        private List<double> SplitPositions(SplitBy splitBy, double width, LayoutSplitOptions options)
+        {
+            var maximal = PanelSettings.MaximalSpacing / MillimetresPerFoot;
+            var spacing = PanelSettings.ArraySpacing / MillimetresPerFoot;
+            var positions = new List<double>();
+            switch (splitBy)
+            {
+                case SplitBy.MIDDLE:
+                    positions.Add(width / 2);
+                    break;
+                case SplitBy.MAXIMAL_SPACING:
+                case SplitBy.EVEN_DIVIDER_MIDDLE:
+                    var count = (int)Math.Ceiling(width / maximal - RoofSide.Tolerance);
+                    count += splitBy == SplitBy.EVEN_DIVIDER_MIDDLE ? count % 2 : 0;
+                    positions.AddRange(Enumerable.Range(1, count - 1).Select(i => i * width / count));
+                    break;
+                case SplitBy.ARRAY_FROM_MIDDLE:
+                    var full = Math.Floor(width / spacing + RoofSide.Tolerance);
+                    positions.AddRange(Enumerable.Range(0, (int)full + 1).Select(i => (width - full * spacing) / 2 + i * spacing));
+                    break;
+                case SplitBy.MIDDLE_AND_ARRAY:
+                    for (var offset = 0.0; offset < width / 2; offset += spacing)
+                    {
+                        positions.Add(width / 2 - offset);
+                        positions.Add(width / 2 + offset);
+                    }
+
+                    break;
+                case SplitBy.SPLIT_FROM_BOTH_ENDS:
+                    var fromEach = Math.Floor(width / (2 * spacing) + RoofSide.Tolerance);
+                    positions.AddRange(Enumerable.Range(1, (int)fromEach).SelectMany(i => new[] { i * spacing, width - i * spacing }));
+                    var start = fromEach * spacing;
+                    var remainder = width - 2 * start;
+                    var parts = remainder > spacing + RoofSide.Tolerance && !options.AllowDglrBiggerThenStudSpacing
+                        ? (int)Math.Ceiling(remainder / spacing - RoofSide.Tolerance)
+                        : options.AllowCenterForFreeBoth ? 1 : 2;
+                    positions.AddRange(Enumerable.Range(1, parts - 1).Select(i => start + i * remainder / parts));
+                    break;
+            }
+
+            return Distinct(positions.Where(p => p > RoofSide.Tolerance && p < width - RoofSide.Tolerance));
+        }
+
+        private bool SplitFromFirstToSecond(double firstOffset)
+        {
+            var first = PickPointOnSide();
+            if (first == null)
+            {
+                return false;
+            }
+
+            var second = PickPointOnSide();
+            if (second == null)
+            {
+                return false;
+            }
+
+            var side = first.Item1;
+            var panel = FindPanel(side, first.Item2);
+            if (panel == null || second.Item1.Key != side.Key)
+            {
+                return true;
+            }
+
+            var axis = panel.Item1;
+            var from = side.Position(first.Item2, axis);
+            var direction = Math.Sign(side.Position(second.Item2, axis) - from);
+            if (direction == 0)
+            {
+                return true;
+            }
+
+            var spacing = PanelSettings.ArraySpacing / MillimetresPerFoot;
+            for (var position = from + direction * firstOffset; IsBetween(position, panel.Item2, panel.Item3); position += direction * spacing)
+            {
+                AddLines(side, axis, position, KindOf(side));
+            }
+
+            return false;
+        }
+
+        /// <summary>
+        /// Moves a picked layout line to line up with a picked reference line; null when
+        /// cancelled.
+        /// </summary>
+        private bool? AllignByOne()
+        {
+            var reference = PickLayoutLine();
+            var target = reference == null ? null : PickLayoutLine();
+            if (target == null)
+            {
+                return null;
+            }
+
+            var data = SplitData.Read(target);
+            var side = FindSide(data);
+            if (side == null || data.Side == SplitData.Read(reference).Side)
+            {
+                return true;
+            }
+
+            var axis = side.AxisOf((Line)target.GeometryCurve);
+            var lines = side.LinesAt(axis, LineUpPosition(reference, side, axis));
+            if (lines.Count == 0)
+            {
+                return true;
+            }
+
+            ((LocationCurve)target.Location).Curve = lines[0];
+            return false;
+        }
+
+        /// <summary>
+        /// Gives a picked side, between the places of two reference lines, the reference side's
+        /// lines there; null when cancelled.
+        /// </summary>
+        private bool? AllignByTwo()
+        {
+            var first = PickLayoutLine();
+            var second = first == null ? null : PickLayoutLine();
+            var side = second == null ? null : PickSide();
+            if (side == null)
+            {
+                return null;
+            }
+
+            var data = SplitData.Read(first);
+            var referenceSide = FindSide(data);
+            if (referenceSide == null || SplitData.Read(second).Side != data.Side || side.Key == data.Side)
+            {
+                return true;
+            }
+
+            var referenceAxis = referenceSide.AxisOf((Line)first.GeometryCurve);
+            double from = referenceSide.Position(first.GeometryCurve, referenceAxis), to = referenceSide.Position(second.GeometryCurve, referenceAxis);
+            var references = LayoutLines(referenceSide).Where(l => IsWithin(referenceSide.Position(l.GeometryCurve, referenceAxis), from, to));
+            var lines = LayoutLines(side);
+            var axis = Axis(side, lines);
+            var positions = Distinct(references.Select(l => LineUpPosition(l, side, axis)));
+            var kind = lines.Count > 0 ? SplitData.Read(lines[0]).Kind : data.Kind;
+            DeleteLines(lines.Where(l => IsWithin(side.Position(l.GeometryCurve, axis), positions[0], positions[positions.Count - 1])));
+            foreach (var position in positions)
+            {
+                AddLines(side, axis, position, kind);
+            }
+
+            return false;
+        }
+
+        /// <summary>
+        /// Where on the side a line stands that lines up with the reference line: at the same
+        /// height when the side's lines stand up the slope, else at the same place along the
+        /// contour.
+        /// </summary>
+        private static double LineUpPosition(CurveElement reference, RoofSide side, XYZ axis)
+        {
+            var point = reference.GeometryCurve.Evaluate(0.5, true);
+            return Math.Abs(axis.Z) > RoofSide.Tolerance ? (point.Z - side.Outline[0].Z) / axis.Z : side.Position(point, axis);
+        }
+
+        private bool ShowOffsetForm()
+        {
+            if (!ShowSettings("cSplitPanelByFirstToSecondWithOffset", PanelSettings, nameof(PanelSplitSettings.Offset)))
+            {
+                return false;
+            }
+
+            PanelSettings.Save();
+            return true;
+        }
+
+        /// <summary>
+        /// Shows the settings dialog for the properties; true when the user confirms it.
+        /// </summary>
+        private static bool ShowSettings(string titleKey, object settings, params string[] properties)
+        {
+            return new Forms.SplitSettingsWindow(Localization.GetString(titleKey), settings, properties).ShowDialog() == true;
+        }
+
         private bool CreatePanels(CreateForType kind)
         {
             var sides = LayoutLines(d => d.Kind == kind).Select(SplitData.Read)
@@ -275,7 +556,7 @@ namespace ObvaRen.RoofSplit.SplitManager
                 }
 
                 var lines = LayoutLines(side);
-                var axis = side.AxisOf(lines[0].GeometryCurve as Line);
+                var axis = Axis(side, lines);
                 var bounds = Bounds(side, lines, axis);
                 for (var i = 0; i + 1 < bounds.Count; i++)
                 {
@@ -288,7 +569,7 @@ namespace ObvaRen.RoofSplit.SplitManager
 
         private void LayOut(RoofSide side, SplitType splitType, CreateForType kind)
         {
-            var axis = RoofSettings.SplitAcrossSlope ? side.UpSlope : side.Contour;
+            var axis = Axis(side, LayoutLines(side));
             double min = side.Min(axis), max = side.Max(axis);
             IEnumerable<double> positions;
             if (splitType == SplitType.BY_ROOF_SEGMENTS)
@@ -373,7 +654,7 @@ namespace ObvaRen.RoofSplit.SplitManager
                 return null;
             }
 
-            var axis = side.AxisOf(lines[0].GeometryCurve as Line);
+            var axis = Axis(side, lines);
             var bounds = Bounds(side, lines, axis);
             var position = side.Position(point, axis);
             var i = Math.Max(0, Math.Min(bounds.Count - 2, bounds.FindLastIndex(b => b <= position)));
@@ -405,6 +686,25 @@ namespace ObvaRen.RoofSplit.SplitManager
         private static bool IsBetween(double position, double from, double to)
         {
             return position > Math.Min(from, to) + RoofSide.Tolerance && position < Math.Max(from, to) - RoofSide.Tolerance;
+        }
+
+        private static bool IsWithin(double position, double from, double to)
+        {
+            return position > Math.Min(from, to) - RoofSide.Tolerance && position < Math.Max(from, to) + RoofSide.Tolerance;
+        }
+
+        /// <summary>
+        /// The spacing axis of the side's layout lines; for a side without lines, that of the
+        /// roof split settings.
+        /// </summary>
+        private XYZ Axis(RoofSide side, IList<CurveElement> lines)
+        {
+            return lines.Count > 0 ? side.AxisOf((Line)lines[0].GeometryCurve) : RoofSettings.SplitAcrossSlope ? side.UpSlope : side.Contour;
+        }
+
+        private CreateForType KindOf(RoofSide side)
+        {
+            return SplitData.Read(LayoutLines(side)[0]).Kind;
         }
 
         private List<CurveElement> LayoutLines(RoofSide side)
@@ -441,6 +741,12 @@ namespace ObvaRen.RoofSplit.SplitManager
         private RoofSide FindSide(SplitData data)
         {
             return Doc.GetElement(data.RoofId) is RoofBase roof ? RoofSide.GetSides(roof).FirstOrDefault(s => s.Key == data.Side) : null;
+        }
+
+        private CurveElement PickLayoutLine()
+        {
+            var reference = Pick(ObjectType.Element, IsLayoutLine, "promptPickLayoutLine");
+            return reference == null ? null : (CurveElement)Doc.GetElement(reference);
         }
 
         private RoofBase PickRoof()
@@ -492,6 +798,11 @@ namespace ObvaRen.RoofSplit.SplitManager
             {
                 return null;
             }
+        }
+
+        private static bool IsLayoutLine(Element element)
+        {
+            return element is CurveElement && SplitData.Read(element) != null;
         }
 
         private static bool IsSourceRoof(Element element)
