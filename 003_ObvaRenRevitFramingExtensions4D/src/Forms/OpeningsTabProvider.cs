@@ -25,7 +25,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
                 {
                     string tabImage = "Openings";
 
-                    if (settings.PositioningRule == DimensionPositioningRules.TopLine)
+                    if (settings.PositioningRule == DimensionPositioningRules.TopLeftShortest)
                     {
                         tabImage += "TL";
                     }
