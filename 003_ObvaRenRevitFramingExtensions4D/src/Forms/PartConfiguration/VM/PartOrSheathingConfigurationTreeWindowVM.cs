@@ -821,8 +821,9 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
                             MethodInfo methodInfo = provider.GetType().GetMethod("RefreshTabImages");
                             if (methodInfo != null)
                             {
-                                if (methodInfo.GetType() == typeof(PartConfigurationVM) ||
-                                    methodInfo.GetType() == typeof(SheathingConfigurationVM))
+                                // Only a method that takes this kind of settings object is called.
+                                var parameters = methodInfo.GetParameters();
+                                if (parameters.Length == 1 && parameters[0].ParameterType.IsInstanceOfType(SAS))
                                 {
                                     methodInfo.Invoke(provider, new object[] {SAS});
                                 }

@@ -148,6 +148,8 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.SpliSingl
                 // A simulated Esc key press is sent when the window closes, and any error from
                 // sending it is ignored.
                 Simu.Keyboard.KeyPress(VirtualKeyCode.ESCAPE);
+                // The chosen direction is saved where ShowSpliPartForm reads it back next time.
+                ApplicationData.SerializeXml(this, System.IO.Path.Combine(ApplicationData.GetApplicationDataAndToolFolder(ApplicationData.ToolFolderName, true), "SplitSingleWindowDataSettings.xml"));
             }
             catch
             {

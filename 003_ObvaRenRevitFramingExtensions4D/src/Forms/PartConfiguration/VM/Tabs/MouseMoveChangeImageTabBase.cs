@@ -74,7 +74,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs
                 baseImagePath = @"pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\Forms\PartConfiguration\Resources\NonSheathingParts\Images";
                 // A frame host type selects the floor image sets, and steel or wood selects
                 // between them.
-                if (GLOBAL_STATE.FRAME_HOST_TYPE != GLOBAL_STATE.FrameHostType.None)
+                if (GLOBAL_STATE.FRAME_HOST_TYPE != GLOBAL_STATE.FRAME_HOST_TYPES.None)
                 {
                     if (GLOBAL_STATE.IsSteelTool())
                     {
@@ -98,7 +98,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs
             }
             else
             {
-                if (GLOBAL_STATE.FRAME_HOST_TYPE != GLOBAL_STATE.FrameHostType.None)
+                if (GLOBAL_STATE.FRAME_HOST_TYPE != GLOBAL_STATE.FRAME_HOST_TYPES.None)
                 {
                     if (GLOBAL_STATE.IsSteelTool())
                     {
