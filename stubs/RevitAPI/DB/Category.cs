@@ -19,6 +19,7 @@ namespace Autodesk.Revit.DB
         OST_Doors = -2000023,
         OST_Assemblies = -2000267,
         OST_Parts = -2000269,
+        OST_StructuralColumns = -2001330,
     }
 
     public enum CategoryType

@@ -73,6 +73,8 @@ namespace Autodesk.Revit.DB
 
             ActiveTransaction.Record(undo);
         }
+
+        public Autodesk.Revit.Creation.Document Create => new Autodesk.Revit.Creation.Document(this);
     }
 
     public enum TransactionStatus

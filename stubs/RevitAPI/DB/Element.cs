@@ -103,6 +103,10 @@ namespace Autodesk.Revit.DB
         }
 
         public override string ToString() => $"{GetType().Name} {Id} {Name}";
+
+        /// <summary>The face or edge of this element that the reference points at.</summary>
+        public GeometryObject GetGeometryObjectFromReference(Reference reference) =>
+            reference.ElementId == Id ? reference.GeometryObject : null;
     }
 
     public class ElementType : Element
@@ -149,6 +153,17 @@ namespace Autodesk.Revit.DB
         {
             get => GetState<XYZ>("HandOrientation") ?? XYZ.BasisX;
             set => SetState("HandOrientation", value);
+        }
+
+        /// <summary>From the family's coordinates to the model's: hand, facing and their cross product, at the location.</summary>
+        public Transform GetTotalTransform()
+        {
+            var transform = Transform.Identity;
+            transform.BasisX = HandOrientation;
+            transform.BasisY = FacingOrientation;
+            transform.BasisZ = HandOrientation.CrossProduct(FacingOrientation);
+            transform.Origin = (Location as LocationPoint)?.Point ?? ((Location as LocationCurve)?.Curve.GetEndPoint(0) ?? XYZ.Zero);
+            return transform;
         }
     }
 

@@ -21,6 +21,7 @@ namespace Autodesk.Revit.DB
         ROOF_BASE_LEVEL_PARAM = -1001107,
         ROOF_LEVEL_OFFSET_PARAM = -1001108,
         BUILDING_CURVE_GSTYLE = -1006100,
+        WALL_USER_HEIGHT_PARAM = -1001300,
     }
 
     public class Parameter

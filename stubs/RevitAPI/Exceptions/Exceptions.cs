@@ -26,4 +26,9 @@ namespace Autodesk.Revit.Exceptions
     {
         public OperationCanceledException(string message) : base(message) { }
     }
+
+    public class ArgumentException : ApplicationException
+    {
+        public ArgumentException(string message) : base(message) { }
+    }
 }
