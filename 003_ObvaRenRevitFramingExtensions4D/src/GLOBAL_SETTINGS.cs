@@ -19,5 +19,15 @@ namespace ObvaRen.Revit.FramingExtensions4D
         /// Shows every branch and tab of the configuration trees, whatever the host.
         /// </summary>
         public static bool OPEN_ALL_TREE;
+
+        /// <summary>
+        /// Frame members take the material of the layer they frame.
+        /// </summary>
+        public static bool CopyMaterialFromLayerToElements;
+
+        /// <summary>
+        /// The framing types found in the document; null until they are first searched.
+        /// </summary>
+        public static Classes.Cache.GlobalCache.BeamsCache GlobalBeamsCache;
     }
 }

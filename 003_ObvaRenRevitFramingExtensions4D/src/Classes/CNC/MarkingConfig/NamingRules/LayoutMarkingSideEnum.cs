@@ -1,0 +1,8 @@
+namespace ObvaRen.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig.NamingRules
+{
+    public enum LayoutMarkingSideEnum
+    {
+        Outer,
+        Inner,
+    }
+}

@@ -1,0 +1,8 @@
+namespace ObvaRen.Revit.FramingExtensions4D.Classes.DataClasses.Opening
+{
+    public enum OpeningFrameEndIntersectsResolveType
+    {
+        DeleteFrameEnd,
+        DeleteOpeningElements,
+    }
+}

@@ -1,0 +1,7 @@
+namespace ObvaRen.Revit.FramingExtensions4D.Forms.AssemblyErrorReport
+{
+    public enum ReportItemType
+    {
+        SettingAssemblyViewNameFailed,
+    }
+}
