@@ -16,7 +16,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig.NamingRule
         public bool MarkMembers { get; set; } = true;
         bool _enableMarkPositionMembers = true;
         public bool MarkPositionMembers { get; set; }
-        public bool EnableMarkPositionMembers { get { return true; } set { _enableMarkPositionMembers = value; } }
+        public bool EnableMarkPositionMembers { get { return _enableMarkPositionMembers; } set { _enableMarkPositionMembers = value; } }
         public bool PrintMembersPositions { get; set; } = true;
 
         public bool PrintMembersPositionsProjectedToSide { get; set; }
