@@ -31,7 +31,12 @@ namespace ObvaRen.Revit.FramingExtensions4D.Classes.WorkShop
           }
           else
           {
-            view.SetViewName(viewNamePrefix + name);
+            // A name in use throws; the check below then reports it.
+            try
+            {
+              view.SetViewName(viewNamePrefix + name);
+            }
+            catch { }
           }
 
           // Compares against the unnumbered name, so a view that only accepted a numbered variant
