@@ -106,8 +106,10 @@ namespace Autodesk.Revit.DB
 
         public ElementId LevelId => GetState<ElementId>("LevelId") ?? ElementId.InvalidElementId;
 
+        /// <summary>The face or edge of this element that the reference points at.</summary>
         public GeometryObject GetGeometryObjectFromReference(Reference reference) =>
-            reference.FaceIndex >= 0 && this is RoofBase roof && reference.FaceIndex < roof.FacePolygons.Count ? roof.GetFaces()[reference.FaceIndex] : null;
+            reference.ElementId != Id ? null
+            : reference.GeometryObject ?? (reference.FaceIndex >= 0 && this is RoofBase roof && reference.FaceIndex < roof.FacePolygons.Count ? roof.GetFaces()[reference.FaceIndex] : null);
 
         public GeometryElement get_Geometry(Options options) =>
             new GeometryElement(this is RoofBase roof ? new GeometryObject[] { new Solid(roof.GetFaces()) } : new GeometryObject[0]);
@@ -157,6 +159,17 @@ namespace Autodesk.Revit.DB
         {
             get => GetState<XYZ>("HandOrientation") ?? XYZ.BasisX;
             set => SetState("HandOrientation", value);
+        }
+
+        /// <summary>From the family's coordinates to the model's: hand, facing and their cross product, at the location.</summary>
+        public Transform GetTotalTransform()
+        {
+            var transform = Transform.Identity;
+            transform.BasisX = HandOrientation;
+            transform.BasisY = FacingOrientation;
+            transform.BasisZ = HandOrientation.CrossProduct(FacingOrientation);
+            transform.Origin = (Location as LocationPoint)?.Point ?? ((Location as LocationCurve)?.Curve.GetEndPoint(0) ?? XYZ.Zero);
+            return transform;
         }
     }
 

@@ -28,9 +28,16 @@ namespace Autodesk.Revit.DB
             GlobalPoint = globalPoint;
         }
 
+        /// <summary>A reference to a face or edge of the element (stand-in only).</summary>
+        public Reference(Element element, GeometryObject geometryObject) : this(element)
+        {
+            GeometryObject = geometryObject;
+        }
+
         public ElementId ElementId { get; }
         public XYZ GlobalPoint { get; }
         internal int FaceIndex { get; }
+        internal GeometryObject GeometryObject { get; }
         private string UniqueId { get; }
 
         public ElementReferenceType ElementReferenceType =>
@@ -47,10 +54,17 @@ namespace Autodesk.Revit.DB
         public abstract IList<CurveLoop> GetEdgesAsCurveLoops();
     }
 
-    /// <summary>A planar face: one closed polygon.</summary>
+    /// <summary>A planar face: one closed polygon, or only its plane.</summary>
     public class PlanarFace : Face
     {
-        private readonly List<XYZ> _points;
+        private readonly List<XYZ> _points = new List<XYZ>();
+
+        /// <summary>A planar face of the given normal through the given point, with no outline (stand-in only).</summary>
+        public PlanarFace(XYZ faceNormal, XYZ origin)
+        {
+            FaceNormal = faceNormal.Normalize();
+            Origin = origin;
+        }
 
         public PlanarFace(IEnumerable<XYZ> points)
         {
@@ -74,8 +88,15 @@ namespace Autodesk.Revit.DB
         public XYZ YVector { get; }
         public override double Area { get; }
 
+        private bool IsOutlined => _points.Count > 2;
+
         public override IList<CurveLoop> GetEdgesAsCurveLoops()
         {
+            if (!IsOutlined)
+            {
+                return new List<CurveLoop>();
+            }
+
             var loop = new CurveLoop();
             for (var i = 0; i < _points.Count; i++)
             {
@@ -88,7 +109,7 @@ namespace Autodesk.Revit.DB
         /// <summary>True when the point lies on the face: in its plane and inside its polygon.</summary>
         internal bool Contains(XYZ point)
         {
-            if (System.Math.Abs((point - Origin).DotProduct(FaceNormal)) > 1e-6)
+            if (!IsOutlined || System.Math.Abs((point - Origin).DotProduct(FaceNormal)) > 1e-6)
             {
                 return false;
             }
