@@ -27,6 +27,11 @@ namespace Autodesk.Revit.DB
     public class HostObjAttributes : ElementType
     {
         public HostObjAttributes(Document document) : base(document) { }
+
+        /// <summary>The type's layers; null for a type without layers, such as a curtain wall.</summary>
+        public CompoundStructure GetCompoundStructure() => GetState<CompoundStructure>("CompoundStructure");
+
+        public void SetCompoundStructure(CompoundStructure structure) => SetState("CompoundStructure", structure);
     }
 
     public class RoofType : HostObjAttributes

@@ -13,6 +13,8 @@ namespace Autodesk.Revit.DB
             get => GetState<XYZ>("Orientation");
             set => SetState("Orientation", value);
         }
+
+        public WallType WallType => Document.GetElement(GetTypeId()) as WallType;
     }
 
     /// <summary>An opening cut in a host (not a window or door family).</summary>
@@ -30,5 +32,9 @@ namespace Autodesk.Revit.DB
     public class CompoundStructureLayer
     {
         public ElementId MaterialId { get; set; } = ElementId.InvalidElementId;
+
+        public double Width { get; set; }
+
+        public MaterialFunctionAssignment Function { get; set; }
     }
 }
