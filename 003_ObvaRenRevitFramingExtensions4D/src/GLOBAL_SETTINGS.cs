@@ -29,5 +29,15 @@ namespace ObvaRen.Revit.FramingExtensions4D
         /// The framing types found in the document; null until they are first searched.
         /// </summary>
         public static Classes.Cache.GlobalCache.BeamsCache GlobalBeamsCache;
+
+        /// <summary>
+        /// The layer types switched off: no layer-type list offers them.
+        /// </summary>
+        public static System.Collections.Generic.List<Frame.Layers.FrameLayerType> DISABLED_LAYER_TYPES = new System.Collections.Generic.List<Frame.Layers.FrameLayerType>();
+
+        public static System.Collections.Generic.List<Frame.Layers.FrameLayerType> GetDisabledLayerTypes()
+        {
+            return DISABLED_LAYER_TYPES;
+        }
     }
 }

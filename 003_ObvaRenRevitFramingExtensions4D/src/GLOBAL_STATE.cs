@@ -27,7 +27,8 @@ namespace ObvaRen.Revit.FramingExtensions4D
         public enum TOOL_TYPES
         {
             WOOD,
-            STEEL
+            STEEL,
+            CONCRETE
         }
 
         /// <summary>
@@ -41,11 +42,32 @@ namespace ObvaRen.Revit.FramingExtensions4D
         public static TOOL_TYPES TOOL_TYPE { get; set; }
 
         /// <summary>
+        /// Smart walls are on: host layers link to wall types instead of framing configurations.
+        /// </summary>
+        public static bool SMART_WALLS { get; set; }
+
+        /// <summary>
         /// The steel (metal) framing tool runs.
         /// </summary>
         public static bool IsSteelTool()
         {
             return TOOL_TYPE == TOOL_TYPES.STEEL;
+        }
+
+        /// <summary>
+        /// The wood framing tool runs.
+        /// </summary>
+        public static bool IsWoodTool()
+        {
+            return TOOL_TYPE == TOOL_TYPES.WOOD;
+        }
+
+        /// <summary>
+        /// The (precast) concrete tool runs.
+        /// </summary>
+        public static bool IsConcreteTool()
+        {
+            return TOOL_TYPE == TOOL_TYPES.CONCRETE;
         }
     }
 }
