@@ -36,7 +36,7 @@ namespace ObvaRen.Revit.FramingUI.MarkupExtensions
                 if (enumType.IsEnum == false)
                     throw new ArgumentException("Type must be an Enum.");
 
-                _enumType = value;
+                _enumType = enumType;
             }
         }
 
