@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
 using Ac.Mui;
+using Localization = Ac.Mui.Localization;
 using Autodesk.Revit.DB;
 using ObvaRen.Revit.FramingExtensions4D;
 using Ac.Gui.Controls;
@@ -33,7 +34,7 @@ namespace ObvaRen.Revit.FramingUI.Forms
         /// <summary>
         /// List that is never read or filled in this class.
         /// </summary>
-        List<HostObjectLayerVm> tmp = new List<HostObjectLayerVm>();
+        List<HostObjectLayerConfigVM> tmp = new List<HostObjectLayerConfigVM>();
         public Config()
         {
             InitializeComponent();

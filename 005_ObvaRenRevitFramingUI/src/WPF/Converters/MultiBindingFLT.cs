@@ -1,7 +1,7 @@
 using ObvaRen.Revit.FramingExtensions4D;
 using ObvaRen.Revit.FramingExtensions4D.Classes.Configuration.ConfigurationFilters;
 using ObvaRen.Revit.FramingExtensions4D.Classes.Utils;
-using ObvaRen.Revit.FramingExtensions4D.Forms.MarkupExtensions.MultilangEnumerationExtension;
+using static ObvaRen.Revit.FramingUI.MarkupExtensions.EnumerationExtension;
 using ObvaRen.Revit.FramingExtensions4D.Frame.Layers;
 using System;
 using System.Collections.Generic;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Markup;
 using Ac.Mui;
+using Localization = Ac.Mui.Localization;
 using Ac.Revit.Framing4D.UI.ViewModels;
 using ObvaRen.Revit.FramingExtensions4D.Frame.Layers;
 using System.Windows.Data;
