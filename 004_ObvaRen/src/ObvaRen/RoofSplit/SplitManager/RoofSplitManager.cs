@@ -40,6 +40,11 @@ namespace ObvaRen.RoofSplit.SplitManager
 
         public PanelSplitSettings PanelSettings { get; set; }
 
+        /// <summary>
+        /// Whether the user cancelled the last pick (Esc).
+        /// </summary>
+        public bool Cancelled { get; private set; }
+
         private Document Doc => DocH.Doc;
 
         /// <summary>
@@ -792,10 +797,12 @@ namespace ObvaRen.RoofSplit.SplitManager
         {
             try
             {
+                Cancelled = false;
                 return _uiDocument.Selection.PickObject(objectType, new ElementSelectionFilter(allow), Localization.GetString(prompt));
             }
             catch (Autodesk.Revit.Exceptions.OperationCanceledException)
             {
+                Cancelled = true;
                 return null;
             }
         }

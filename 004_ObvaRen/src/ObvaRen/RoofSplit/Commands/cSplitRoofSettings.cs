@@ -1,0 +1,20 @@
+using Autodesk.Revit.Attributes;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using ObvaRen.RoofSplit.SplitManager;
+
+namespace ObvaRen.RoofSplit.Commands
+{
+    /// <summary>
+    /// Shows the roof split settings.
+    /// </summary>
+    [Transaction(TransactionMode.Manual)]
+    public class cSplitRoofSettings : IExternalCommand
+    {
+        public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
+        {
+            new RoofSplitManager(commandData.Application.ActiveUIDocument).OpenSplitRoofSettings();
+            return Result.Succeeded;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Ac.Products
+{
+    public static class CurrentPackage
+    {
+        private static Package _package;
+
+        public static Package Package => _package ?? (_package = Package.Load());
+    }
+}
