@@ -44,6 +44,32 @@ namespace Autodesk.Revit.DB
             return element;
         }
 
+        /// <summary>Adds an element read from a model file under its saved id.</summary>
+        internal T AddElement<T>(T element, ElementId id) where T : Element
+        {
+            AddElement(element);
+            return Renumber(element, id);
+        }
+
+        internal T Renumber<T>(T element, ElementId id) where T : Element
+        {
+            _elements.Remove(element.Id.IntegerValue);
+            element.Id = id;
+            _elements[id.IntegerValue] = element;
+            return element;
+        }
+
+        /// <summary>New elements get ids from this one on, so they cannot take a saved id.</summary>
+        internal void ReserveIds(int firstFree) => _nextId = Math.Max(_nextId, firstFree);
+
+        public void Save() => ModelFile.Save(this, PathName);
+
+        public void SaveAs(string filepath)
+        {
+            PathName = filepath;
+            Save();
+        }
+
         public ICollection<ElementId> Delete(ElementId elementId) => Delete(new[] { elementId });
 
         public ICollection<ElementId> Delete(ICollection<ElementId> elementIds)
