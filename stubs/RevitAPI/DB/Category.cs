@@ -20,6 +20,11 @@ namespace Autodesk.Revit.DB
         OST_Assemblies = -2000267,
         OST_Parts = -2000269,
         OST_StructuralColumns = -2001330,
+        OST_Rebar = -2009000,
+        OST_Coupler = -2009030,
+        OST_RebarTags = -2009010,
+        OST_CouplerTags = -2009031,
+        OST_StructuralFramingTags = -2005131,
     }
 
     public enum CategoryType
@@ -119,6 +124,9 @@ namespace Autodesk.Revit.DB
 
         public IEnumerator<Category> GetEnumerator() => _builtIn.GetEnumerator();
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
+
+        [System.Runtime.CompilerServices.IndexerName("Category")]
+        public Category this[BuiltInCategory category] => get_Item(category);
     }
 
     public class Settings
