@@ -18,7 +18,12 @@ namespace ObvaRen.Revit.FramingExtensions4D
             /// <summary>
             /// A wood floor: the configuration trees show floor pictures and no wall connections.
             /// </summary>
-            WOOD
+            WOOD,
+
+            /// <summary>
+            /// A roof: the framing tree names its plates and rafters for a roof.
+            /// </summary>
+            ROOF
         }
 
         /// <summary>
@@ -27,7 +32,8 @@ namespace ObvaRen.Revit.FramingExtensions4D
         public enum TOOL_TYPES
         {
             WOOD,
-            STEEL
+            STEEL,
+            CONCRETE
         }
 
         /// <summary>
@@ -46,6 +52,47 @@ namespace ObvaRen.Revit.FramingExtensions4D
         public static bool IsSteelTool()
         {
             return TOOL_TYPE == TOOL_TYPES.STEEL;
+        }
+
+        /// <summary>
+        /// The wood framing tool runs.
+        /// </summary>
+        public static bool IsWoodTool()
+        {
+            return TOOL_TYPE == TOOL_TYPES.WOOD;
+        }
+
+        /// <summary>
+        /// The (precast) concrete tool runs.
+        /// </summary>
+        public static bool IsConcreteTool()
+        {
+            return TOOL_TYPE == TOOL_TYPES.CONCRETE;
+        }
+
+        /// <summary>
+        /// The frame host is a roof.
+        /// </summary>
+        public static bool IsRoof()
+        {
+            return FRAME_HOST_TYPE == FRAME_HOST_TYPES.ROOF;
+        }
+
+        /// <summary>
+        /// The host word of the running command ("Wall", "Floor" or "Roof") in the user's
+        /// language, as in the "Wall Framing" caption.
+        /// </summary>
+        public static string GetFrameHostString()
+        {
+            switch (FRAME_HOST_TYPE)
+            {
+                case FRAME_HOST_TYPES.WOOD:
+                    return Ac.Mui.Localization.GetString("globalCaptionFloor", "Floor");
+                case FRAME_HOST_TYPES.ROOF:
+                    return Ac.Mui.Localization.GetString("globalCaptionRoof", "Roof");
+                default:
+                    return Ac.Mui.Localization.GetString("globalCaptionWall", "Wall");
+            }
         }
     }
 }
