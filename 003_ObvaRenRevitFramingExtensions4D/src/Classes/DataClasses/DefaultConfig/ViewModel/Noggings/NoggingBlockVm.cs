@@ -4,6 +4,7 @@ using ObvaRen.Revit.FramingExtensions4D.Classes.DataClasses.AdditionalElement;
 using ObvaRen.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.Config;
 using ObvaRen.Revit.FramingExtensions4D.Classes.Joins.CustomFramingJoins.Model;
 using ObvaRen.Revit.FramingExtensions4D.Classes.Mark;
+using ObvaRen.Revit.FramingExtensions4D.Forms.RP;
 using Prism.Events;
 
 namespace ObvaRen.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.ViewModel.Noggings
@@ -11,13 +12,13 @@ namespace ObvaRen.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.Vi
     /// <summary>
     /// The view model that edits the block of one nogging row.
     /// </summary>
-    public class NoggingBlockVm
+    public class NoggingBlockVm : IRuleParameterExtendedProvider
     {
         /// <summary>
         /// The sources are the stud or nogging rule the block was opened from; without them the
         /// block alone is edited, with the additional element's view model as its parent.
         /// </summary>
-        public NoggingBlockVm(object studSource, object noggingSource, CustomConnectionBase block, bool extendEnds, StudType labellerStudType, ConfigurationType configType,
+        public NoggingBlockVm(IRuleParameterExtendedProvider studSource, NoggingInfoVM noggingSource, CustomConnectionBase block, bool extendEnds, StudType labellerStudType, ConfigurationType configType,
             bool isProductionMode, TypesFilter typesFilter, Document doc, TypeOfNogging typeOfNogging, IEventAggregator eventAggregator,
             Element additionalElement, HorAdditionalElementVM additionalElementVm, AdditionalElementCreateData additionalElementData)
         {
@@ -37,9 +38,9 @@ namespace ObvaRen.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.Vi
             AdditionalElementData = additionalElementData;
         }
 
-        public object StudSource { get; }
+        public IRuleParameterExtendedProvider StudSource { get; }
 
-        public object NoggingSource { get; }
+        public NoggingInfoVM NoggingSource { get; }
 
         public CustomConnectionBase Block { get; }
 
@@ -70,5 +71,22 @@ namespace ObvaRen.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.Vi
         public HorAdditionalElementVM AdditionalElementVm { get; }
 
         public AdditionalElementCreateData AdditionalElementData { get; }
+
+        public string TAG { get; set; }
+
+        public string DisplayName { get; set; }
+
+        public string GroupName { get; set; }
+
+        public StudType StudsType => LabellerStudType;
+
+        /// <summary>
+        /// The Roman numeral of the nogging row the block was opened from (" II" for the second
+        /// row); empty without one.
+        /// </summary>
+        public string GetIndexString()
+        {
+            return NoggingSource == null ? "" : NoggingInfoVM.GetRomanNumberFromIndex(NoggingSource.Index);
+        }
     }
 }
