@@ -1,0 +1,13 @@
+namespace ObvaRen.Revit.FramingExtensions4D.Properties
+{
+    /// <summary>
+    /// The add-in's stored user settings, which {SettingBinding Name} binds a control to. The
+    /// settings themselves come with the views that bind them.
+    /// </summary>
+    internal sealed partial class Settings : System.Configuration.ApplicationSettingsBase
+    {
+        private static readonly Settings DefaultInstance = (Settings)Synchronized(new Settings());
+
+        public static Settings Default => DefaultInstance;
+    }
+}
