@@ -46,10 +46,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
             }
             catch { }
 
-            // The same handler is attached twice, so every change of this object runs its own
-            // SettingsChangeed twice.
-            SAS.VisibilityMainElement.PropertyChanged += _sas.VisibilityMainElement.SettingsChangeed;
-            SAS.VisibilityMainElement.PropertyChanged += _sas.VisibilityMainElement.SettingsChangeed;
+            SAS.VisibilityMainElement.PropertyChanged += SettingsChangeed;
 
             SAS.VisibilitySteelDetails.PropertyChanged += SettingsChangeed;
             SAS.VisibilityConcreteDetails.PropertyChanged += SettingsChangeed;

@@ -1,6 +1,8 @@
 namespace ObvaRen.Revit.FramingExtensions4D.Forms.SmartAssemblies.DimensioningConfig
 {
     using System.ComponentModel;
+    using ObvaRen.Revit.FramingExtensions4D.Forms.SmartAssemblies.Priority;
+    using Prism.Events;
 
     /// <summary>
     /// The smart-assemblies dimensioning options. Each setter notifies, so the settings tree
@@ -16,6 +18,13 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.SmartAssemblies.DimensioningCo
         private double _cutIsOpeningIfBiggerThen;
         private bool _joinStandartAndNonStandartCuts;
         private bool _joinStandartCuts;
+        private bool _joinNonStandartCuts;
+        private bool _hideOldUiOptions;
+
+        /// <summary>
+        /// Where the settings window's events go; null when nothing listens.
+        /// </summary>
+        public IEventAggregator _eventAggregator;
 
         public event PropertyChangedEventHandler PropertyChanged;
 
@@ -96,6 +105,32 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.SmartAssemblies.DimensioningCo
             get => _joinStandartCuts;
             set => Set(ref _joinStandartCuts, value, nameof(JoinStandartCuts));
         }
+
+        public bool JoinNonStandartCuts
+        {
+            get => _joinNonStandartCuts;
+            set => Set(ref _joinNonStandartCuts, value, nameof(JoinNonStandartCuts));
+        }
+
+        /// <summary>
+        /// The settings window hides the hosted metal, hosted concrete and rebar branches.
+        /// </summary>
+        public bool HideOldUiOptions
+        {
+            get => _hideOldUiOptions;
+            set => Set(ref _hideOldUiOptions, value, nameof(HideOldUiOptions));
+        }
+
+        /// <summary>
+        /// The assembly views in which the main element is dimensioned.
+        /// </summary>
+        public AssemblyViewsVisibility VisibilityMainElement { get; set; } = new AssemblyViewsVisibility();
+
+        public MainElementPriorities MainElementPriorities { get; set; } = new MainElementPriorities();
+
+        public RebarDimensioningSettings RebarSettings { get; set; } = new RebarDimensioningSettings();
+
+        public DimensionPrioritySettings DimesnionPrioritys { get; set; } = new DimensionPrioritySettings();
 
         protected void OnPropertyChanged(string propertyName)
         {

@@ -1,6 +1,7 @@
 using System;
 using getImageStreamFromPathDel = Ac.Mui.Extentions.WpfExtentions.getImageStreamFromPathDel;
 using ObvaRen.Revit.FramingExtensions4D.Classes.Utils;
+using ObvaRen.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs;
 using System.Windows.Media;
 
 namespace ObvaRen.Revit.FramingExtensions4D.Forms.SmartDetails.VM.Tabs
