@@ -47,6 +47,11 @@ namespace ObvaRen.Revit.FramingExtensions4D
         public static TOOL_TYPES TOOL_TYPE { get; set; }
 
         /// <summary>
+        /// Smart walls are on: host layers link to wall types instead of framing configurations.
+        /// </summary>
+        public static bool SMART_WALLS { get; set; }
+
+        /// <summary>
         /// The steel (metal) framing tool runs.
         /// </summary>
         public static bool IsSteelTool()
