@@ -7,14 +7,15 @@ using ObvaRen.Revit.FramingExtensions4D.Classes.WorkShop.VM;
 namespace ObvaRen.Revit.FramingExtensions4D.Classes.WorkShop
 {
     /// <summary>
-    /// The category chosen on a row of a workshop settings page; the choice is saved by its id.
+    /// The category (or tag type) chosen on a row of a workshop settings page; the choice is saved
+    /// by its id.
     /// </summary>
     public class CategoryConfigItem
     {
         private ElementIdAndName _selected;
 
         /// <summary>
-        /// The saved choice: the category id, or -1 for none.
+        /// The saved choice: the element id, or -1 for none.
         /// </summary>
         public int SelectedId { get; set; } = -1;
 
