@@ -53,6 +53,7 @@ namespace ObvaRen.Tests.RoofSplit
                 new[] { typeof(cFloatingMenu), typeof(cCreateAllSidePanels), typeof(cCreateAllRoofPanels), typeof(cDeleteAllSidePanels), typeof(cDeleteAllRoofPanels) }.Select(t => t.FullName),
                 menu.MenuGroups.SelectMany(g => g.MenuItems).Select(i => i.ClassName));
             Assert.All(menu.MenuGroups.SelectMany(g => g.MenuItems), i => Assert.Equal(typeof(cFloatingMenu).Assembly.Location, i.AssemblyPath));
+            Assert.All(menu.MenuGroups.SelectMany(g => g.MenuItems), i => Assert.DoesNotContain("Tooltip", i.ToolTip));
         }
 
         [Fact]
@@ -83,6 +84,7 @@ namespace ObvaRen.Tests.RoofSplit
         public void The_update_check_compares_the_build_with_the_newest_in_the_feed(string feed, bool isNewer)
         {
             var config = Path.Combine(ApplicationData.GetApplicationDataAndToolFolder(ApplicationData.ToolFolderName, true), ConfigAppDomain.FileName);
+            var userConfig = File.Exists(config) ? File.ReadAllBytes(config) : null;
             var feedFile = Path.GetTempFileName();
             File.WriteAllText(feedFile, feed);
             ApplicationData.SerializeXml(new AppDomainConfig { UpdateFeed = feedFile }, config);
@@ -96,6 +98,11 @@ namespace ObvaRen.Tests.RoofSplit
             finally
             {
                 File.Delete(config);
+                if (userConfig != null)
+                {
+                    File.WriteAllBytes(config, userConfig);
+                }
+
                 File.Delete(feedFile);
             }
         }

@@ -4,11 +4,11 @@ using System.Resources;
 namespace Ac.Mui
 {
     /// <summary>
-    /// The add-in's texts by key, in the language set in Language.
+    /// The add-in's texts by key, whatever the case of the key, in the language set in Language.
     /// </summary>
     public static class Localization
     {
-        private static readonly ResourceManager Strings = new ResourceManager("Ac.Mui.Strings", typeof(Localization).Assembly);
+        private static readonly ResourceManager Strings = new ResourceManager("Ac.Mui.Strings", typeof(Localization).Assembly) { IgnoreCase = true };
 
         /// <summary>
         /// Language code, such as "en" or "fr".
