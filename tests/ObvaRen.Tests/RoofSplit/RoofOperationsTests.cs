@@ -96,17 +96,28 @@ namespace ObvaRen.Tests.RoofSplit
             Assert.Equal(6, _model.Lines(CreateForType.ONLY_ROOFS).Count);
         }
 
-        [Fact]
-        public void UpdateSplitRoofByFace_replaces_the_side_layout()
+        [Theory]
+        [InlineData(CreateForType.ONLY_SIDE_ROOFS)]
+        [InlineData(CreateForType.ONLY_ROOFS)]
+        public void UpdateSplitRoofByFace_replaces_the_sides_layout_with_lines_of_the_same_kind(CreateForType kind)
         {
-            _model.PickSouth();
-            _model.Run(m => m.SplitRoofByFace(SplitType.WORK_POINT_SPLIT, HipRoofModel.Options()));
+            if (kind == CreateForType.ONLY_ROOFS)
+            {
+                _model.PickRoof();
+                _model.Run(m => m.SplitRoof(SplitType.WORK_POINT_SPLIT, HipRoofModel.Options()));
+            }
+            else
+            {
+                _model.PickSouth();
+                _model.Run(m => m.SplitRoofByFace(SplitType.WORK_POINT_SPLIT, HipRoofModel.Options()));
+            }
+
             _model.PickSouth();
 
             Assert.False(_model.Run(m => m.UpdateSplitRoofByFace(SplitType.BY_ROOF_SEGMENTS, HipRoofModel.Options())));
 
             Assert.Equal(new[] { 6.0, 14 }, _model.SouthLineXs());
-            Assert.All(_model.Lines(), l => Assert.Equal(CreateForType.ONLY_SIDE_ROOFS, SplitData.Read(l).Kind));
+            Assert.All(_model.Lines(), l => Assert.Equal(kind, SplitData.Read(l).Kind));
         }
 
         [Fact]

@@ -129,7 +129,8 @@ namespace ObvaRen.RoofSplit.SplitManager
         }
 
         /// <summary>
-        /// Picks a side that has a layout, deletes its layout lines and lays it out again.
+        /// Picks a side that has a layout, deletes its layout lines and lays it out again, as
+        /// the same kind of layout.
         /// </summary>
         public bool UpdateSplitRoofByFace(SplitType splitType, LayoutSplitOptions options)
         {
@@ -139,12 +140,13 @@ namespace ObvaRen.RoofSplit.SplitManager
                 return false;
             }
 
+            var kind = LayoutLines(side).Select(l => SplitData.Read(l).Kind).FirstOrDefault();
             if (!DeleteLines(LayoutLines(side)))
             {
                 return true;
             }
 
-            LayOut(side, splitType, CreateForType.ONLY_SIDE_ROOFS);
+            LayOut(side, splitType, kind);
             return false;
         }
 
