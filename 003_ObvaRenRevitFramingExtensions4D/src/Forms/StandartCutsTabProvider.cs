@@ -16,7 +16,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
 		}
 
 		/// <summary>
-		/// Suffixes go in a fixed order, rule then join. For example, TopLine with both join flags
+		/// Suffixes go in a fixed order, rule then join. For example, TopLeftShortest with both join flags
 		/// set gives "StandartCutsTLJALL.png".
 		/// </summary>
 		public void RefreshTabImages(SmartAssembliesSettingsVM settings)

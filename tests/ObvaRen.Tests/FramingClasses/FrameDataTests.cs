@@ -91,6 +91,9 @@ namespace ObvaRen.Tests.FramingClasses
 
             Assert.Equal(new[] { 0, 3, 4, 6, 8, 10.0 }, wall.StudPositions(true));
             Assert.Equal(2, wall.Stored.CommonWallFrameInfo.StudSpacing);
+            wall.Frame.CommonWallFrameInfo.StudSpacing = 2;
+            Assert.False(FramingUpdater.GetUpdaterForFrame(wall.Host, wall.Frame).Update(wall.Frame));
+            Assert.Equal(6, wall.Doc.Elements.OfType<FamilyInstance>().Count(b => b != wall.Window));
         }
 
         [Fact]

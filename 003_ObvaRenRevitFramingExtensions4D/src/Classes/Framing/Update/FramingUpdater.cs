@@ -28,10 +28,13 @@ namespace ObvaRen.Revit.FramingExtensions4D.Classes.Framing.Update
         /// <summary>
         /// Deletes the frame's members (bracing aside), makes them again, stores the frame on the
         /// host and gives the members the layer's material. Returns true on error. When no
-        /// transaction is open it runs in one of its own, which an error rolls back.
+        /// transaction is open it runs in one of its own, which an error rolls back; after an
+        /// error the frame lists the members it had before.
         /// </summary>
         public bool Update(TotalFrame frame)
         {
+            var members = frame.Members.ToList();
+            var openingMembers = frame.Openings.Select(o => o.Members.ToList()).ToList();
             var doc = _frameHost.Document;
             var transaction = doc.IsModifiable ? null : new Transaction(doc, "Update framing");
             transaction?.Start();
@@ -53,6 +56,11 @@ namespace ObvaRen.Revit.FramingExtensions4D.Classes.Framing.Update
             if (hasErrors)
             {
                 transaction?.RollBack();
+                frame.Members = members;
+                for (var i = 0; i < openingMembers.Count; i++)
+                {
+                    frame.Openings[i].Members = openingMembers[i];
+                }
             }
             else
             {
