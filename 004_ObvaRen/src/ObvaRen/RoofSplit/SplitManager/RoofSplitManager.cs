@@ -140,8 +140,9 @@ namespace ObvaRen.RoofSplit.SplitManager
                 return false;
             }
 
-            var kind = LayoutLines(side).Select(l => SplitData.Read(l).Kind).FirstOrDefault();
-            if (!DeleteLines(LayoutLines(side)))
+            var lines = LayoutLines(side);
+            var kind = lines.Select(l => SplitData.Read(l).Kind).FirstOrDefault();
+            if (!DeleteLines(lines))
             {
                 return true;
             }
