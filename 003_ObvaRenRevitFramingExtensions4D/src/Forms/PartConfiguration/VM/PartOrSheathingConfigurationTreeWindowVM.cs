@@ -38,12 +38,12 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
         T _sas = new T();
 
         /// <summary>
-        /// Passing no argument or null stores null in SAS. The `new T()` field initializer is
-        /// overwritten, so InitTabs then matches neither configuration type and adds no nodes.
+        /// Passing no argument or null keeps the `new T()` of the field initializer in SAS, so the
+        /// tree is built for default settings.
         /// </summary>
         public PartOrSheathingConfigurationTreeWindowVM(T sas = null)
         {
-            _sas = sas;
+            _sas = sas ?? _sas;
             // Only settings objects that raise PropertyChanged get live tab-image refreshes.
             // Others are refreshed once, at the end of InitTabs.
             var notifyPropertyChanged = _sas as INotifyPropertyChanged;
