@@ -37,7 +37,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
             new TreeNodeInfoVM(FramingLocalizationUtils.GetString("globalCaptionWindowFraming"),
                 "pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\Window_Framing.png",
                 "WindowFraming",
-                "pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\Window_Framing.png"
+                "WindowFraming"
             );
 
 
