@@ -1,4 +1,4 @@
-// Declares the namespace ObvaRen.CollectionExtensions, which TreeNodesInfoVM imports; none of its types is called yet.
+// Declares the namespace ObvaRen.CollectionExtensions, which TreeNodesInfoVM imports; it holds no types.
 namespace ObvaRen.CollectionExtensions
 {
 }

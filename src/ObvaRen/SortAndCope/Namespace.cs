@@ -1,4 +1,4 @@
-// Declares the namespace ObvaRen.SortAndCope, which SettingBindingExtension imports; none of its types is called yet.
+// Declares the namespace ObvaRen.SortAndCope, which SettingBindingExtension imports; it holds no types.
 namespace ObvaRen.SortAndCope
 {
 }

@@ -1,4 +1,4 @@
-// Declares the namespace ObvaRen.Revit.Workshop_Drawings2, which SmartAssembliesTreeWindowVM imports; none of its types is called yet.
+// Declares the namespace ObvaRen.Revit.Workshop_Drawings2, which SmartAssembliesTreeWindowVM imports; it holds no types.
 namespace ObvaRen.Revit.Workshop_Drawings2
 {
 }

@@ -1,8 +1,8 @@
 namespace ObvaRen.WorkshopDrawings.TextNote
 {
     /// <summary>
-    /// The general text-note settings of the workshop drawings (framing dimensioning). The
-    /// settings themselves come with the views that edit them.
+    /// The general text-note settings of the workshop drawings (framing dimensioning), as
+    /// TextNoteGeneralSettingsWrapper hands them to their editor; it holds no values of its own.
     /// </summary>
     public class TextNoteGeneralSettings
     {

@@ -1,4 +1,4 @@
-// Declares the namespace ObvaRen.Repository.Forms.ViewModels, which TreeNodesInfoVM imports; none of its types is called yet.
+// Declares the namespace ObvaRen.Repository.Forms.ViewModels, which TreeNodesInfoVM imports; it holds no types.
 namespace ObvaRen.Repository.Forms.ViewModels
 {
 }

@@ -1,4 +1,4 @@
-// Declares the namespace ObvaRen.WorkshopDrawings.Revit.DimensionSettings, which SmartAssembliesTreeWindowVM imports; none of its types is called yet.
+// Declares the namespace ObvaRen.WorkshopDrawings.Revit.DimensionSettings, which SmartAssembliesTreeWindowVM imports; it holds no types.
 namespace ObvaRen.WorkshopDrawings.Revit.DimensionSettings
 {
 }
