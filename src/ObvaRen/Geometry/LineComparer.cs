@@ -12,13 +12,11 @@ namespace ObvaRen.Geometry
 
         public int GetHashCode(Line obj)
         {
-            Line line = obj;
-
             try
             {
                 // The hash joins the text of end point 0 then end point 1, so swapping a line's
                 // ends changes its hash.
-                return ((CurveUtils.GetEndPoint(line, 0).ToString()) + (CurveUtils.GetEndPoint(line, 1).ToString())).GetHashCode();
+                return (CurveUtils.GetEndPoint(obj, 0).ToString() + CurveUtils.GetEndPoint(obj, 1).ToString()).GetHashCode();
             }
 
             catch
