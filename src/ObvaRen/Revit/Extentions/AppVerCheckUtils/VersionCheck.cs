@@ -22,14 +22,14 @@ namespace ObvaRen.Revit.Extentions.AppVerCheckUtils
             {
                 var newest = XDocument.Load(ConfigAppDomain.GetUpdateFeed()).Descendants("Build")
                     .Where(b => (string)b.Attribute("PackageId") == packageDefinitionId)
-                    .OrderByDescending(b => Version(b)).FirstOrDefault();
+                    .OrderByDescending(b => GetVersion(b)).FirstOrDefault();
                 if (newest == null)
                 {
                     return false;
                 }
 
                 productId = (string)newest.Attribute("ProductId") ?? productId;
-                return Version(newest) > new Version(versionMajor, versionMinor, versionBuild);
+                return GetVersion(newest) > new Version(versionMajor, versionMinor, versionBuild);
             }
             catch
             {
@@ -48,7 +48,7 @@ namespace ObvaRen.Revit.Extentions.AppVerCheckUtils
                 : string.Format(Ac.Mui.Localization.GetString("commandUpdate"), packageDisplayName);
         }
 
-        private static Version Version(XElement build)
+        private static Version GetVersion(XElement build)
         {
             return new Version((int)build.Attribute("VersionMajor"), (int)build.Attribute("VersionMinor"), (int)build.Attribute("VersionBuild"));
         }
