@@ -11,7 +11,7 @@ namespace ObvaRen.Revit.Extentions.InsertElements.VirtualGrid
         /// </summary>
         public List<FamilyInstance> GetGroupElementsVG(Space space, string groupID)
         {
-            return ObvaRen.Revit.Extentions.InsertElements.Grouping.RvtGroup.GetGroupElementsVG(space, groupID);
+            return Grouping.RvtGroup.GetGroupElementsVG(space, groupID);
         }
     }
 }
