@@ -1,5 +1,5 @@
 // Declares the namespace ObvaRen.Revit.Extentions.Utilities.SolidUtilities (and so its parent
-// ObvaRen.Revit.Extentions.Utilities), which LinkHostObjectLayers imports; none of its types is called yet.
+// ObvaRen.Revit.Extentions.Utilities), which LinkHostObjectLayers imports; it holds no types.
 namespace ObvaRen.Revit.Extentions.Utilities.SolidUtilities
 {
 }
