@@ -11,16 +11,16 @@ namespace ObvaRen.Tests.SmartAssemblies
     /// </summary>
     public class ConfigureRevitTemplateFilesConfigItemTests : IDisposable
     {
-        private readonly Func<string, string> _picker = xxUtils.PickFile;
+        private readonly Func<string, string> _picker = FileBrowseUtils.PickFile;
 
-        public void Dispose() => xxUtils.PickFile = _picker;
+        public void Dispose() => FileBrowseUtils.PickFile = _picker;
 
         [Fact]
         public void Browse_keeps_a_picked_file_the_validator_accepts_and_nothing_when_cancelled_or_failing()
         {
             var picks = new Queue<string>(new[] { "/t/a.rte", "/t/b.txt", null });
             var startedAt = new List<string>();
-            xxUtils.PickFile = path =>
+            FileBrowseUtils.PickFile = path =>
             {
                 startedAt.Add(path);
                 return picks.Dequeue();
@@ -39,9 +39,9 @@ namespace ObvaRen.Tests.SmartAssemblies
             Assert.Equal(new[] { "FullPath" }, changes);
 
             item.SetPathValidator(null);
-            xxUtils.PickFile = path => "/t/b.txt";
+            FileBrowseUtils.PickFile = path => "/t/b.txt";
             item.Browse.Execute(null);
-            xxUtils.PickFile = path => throw new InvalidOperationException();
+            FileBrowseUtils.PickFile = path => throw new InvalidOperationException();
             item.Browse.Execute(null);
             Assert.Equal("/t/b.txt", item.FullPath);
         }

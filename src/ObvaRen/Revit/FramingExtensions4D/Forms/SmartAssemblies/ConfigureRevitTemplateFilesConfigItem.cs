@@ -56,7 +56,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.SmartAssemblies
             {
                 // A null path means the dialog was cancelled. Any exception leaves FullPath
                 // unchanged.
-                string path = xxUtils.BrowseForFile(FullPath);
+                string path = FileBrowseUtils.BrowseForFile(FullPath);
                 if (path != null)
                     if (_validator != null)
                     {

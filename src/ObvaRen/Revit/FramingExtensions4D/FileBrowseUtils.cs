@@ -6,7 +6,7 @@ namespace ObvaRen.Revit.FramingExtensions4D
     /// <summary>
     /// File helpers of the settings pages.
     /// </summary>
-    public static class xxUtils
+    public static class FileBrowseUtils
     {
         /// <summary>
         /// The file picker: given the current path, the chosen one, or null when cancelled. The
