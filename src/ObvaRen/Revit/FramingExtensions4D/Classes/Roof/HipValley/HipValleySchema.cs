@@ -62,8 +62,7 @@ public class HipValleySchema
         fieldBuilder_Name.SetDocumentation(_documentation);
 
         // register the schema
-        var schema = schemaBuilder.Finish();
-        return schema;
+        return schemaBuilder.Finish();
     }
     #endregion Methods - Private
     #region Methods - Public
@@ -75,8 +74,7 @@ public class HipValleySchema
     {
         try
         {
-            Schema schema = Schema.Lookup(_schemaGuid);
-            return schema;
+            return Schema.Lookup(_schemaGuid);
         }
         catch
         {

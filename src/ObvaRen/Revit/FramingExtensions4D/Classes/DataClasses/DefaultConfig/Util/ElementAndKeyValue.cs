@@ -17,8 +17,8 @@ namespace ObvaRen.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.Ut
         /// </summary>
         public ElementAndKeyValue(Element element, KeyValue keyValue)
         {
-            this.Element  = element;
-            this.KeyValue = keyValue;
+            Element = element;
+            KeyValue = keyValue;
         }
     }
 }

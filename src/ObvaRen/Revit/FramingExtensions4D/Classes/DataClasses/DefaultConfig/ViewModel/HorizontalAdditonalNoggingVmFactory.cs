@@ -16,21 +16,14 @@ namespace ObvaRen.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.Vi
 
         public static  NoggingBlockVm CreateStandard(AdditionalElementCreateData settings, TotalFrame frame, TypesFilter typesFilter, bool extendEndsEnabled, Document doc, FormShowReason formShowReason, IEventAggregator eventAggregator)
         {
-            var production = false;
             // The configuration type is read from the frame here and again for the nogging model,
             // so both view models use the same frame setup.
             var vm = new HorAdditionalElementVM(settings, typesFilter, frame.CommonWallFrameInfo.ToolsSettings.EnableFormulasForWoodElements, frame.GetConfigurationType(), frame);
             vm.showReason = formShowReason;
-            var block = settings.NoggingSettings.Block;
-            var extendEnds = extendEndsEnabled;
-            var labellerStudType = StudType.AdditionalNogging;
-            var configType = frame.GetConfigurationType();
-            var isProductionMode = production;
             // The stud, nogging and additional-element sources are null, so the model edits only
             // the stored block settings. Production mode is always false here, and the labeller
             // always uses the AdditionalNogging stud type.
-            NoggingBlockVm noggingVm = new NoggingBlockVm(studSource: null, noggingSource: null, block: block, extendEnds: extendEnds, labellerStudType: labellerStudType, configType: configType, isProductionMode: isProductionMode, typesFilter: typesFilter, doc: doc, typeOfNogging: TypeOfNogging.Horizontal, eventAggregator, additionalElement: null, additionalElementVm: vm, additionalElementData: null);
-            return noggingVm;
+            return new NoggingBlockVm(studSource: null, noggingSource: null, block: settings.NoggingSettings.Block, extendEnds: extendEndsEnabled, labellerStudType: StudType.AdditionalNogging, configType: frame.GetConfigurationType(), isProductionMode: false, typesFilter: typesFilter, doc: doc, typeOfNogging: TypeOfNogging.Horizontal, eventAggregator, additionalElement: null, additionalElementVm: vm, additionalElementData: null);
         }
     }
 }

@@ -16,7 +16,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Classes.DataClasses.Opening.Services
         private UIDocument _uiDoc;
         public ReverseOpeningFrameEndIntersectionService(UIDocument uiDoc)
         {
-            this._uiDoc = uiDoc;
+            _uiDoc = uiDoc;
         }
 
         /// <summary>

@@ -29,12 +29,11 @@ namespace ObvaRen.Revit.FramingExtensions4D.Classes.Joins.CustomFramingJoins.Vie
         {
             // The folder name is the cache key; the delegate runs only when no repository is
             // cached for it yet.
-            var repo = CacheManager.Get<CachedCustomJoinVmRepository>(folderName,
+            return CacheManager.Get<CachedCustomJoinVmRepository>(folderName,
                 getDataDelegate: () =>
                 {
                     return new CachedCustomJoinVmRepository(folderName);
                 });
-            return repo;
         }
 
         protected override IEnumerable<DeserializedObjectFromFile<CustomJoinVm>> OnAllConfigurationsWasReadFromRepository(
@@ -63,12 +62,10 @@ namespace ObvaRen.Revit.FramingExtensions4D.Classes.Joins.CustomFramingJoins.Vie
         {
             // Result is main tool folder, then CustomFramingJoins, the category folder, and the
             // file prefix used as a pattern.
-            var path = Path.Combine(ConfigurationRepositoryPathUtils.GetFramingToolsMainToolFolder(),
-                                    "CustomFramingJoins",
-                                    _folderName, // folder
-                                    GLOBAL_PARAMETERS.CONF_PREFIX); //pattern
-
-            return path;
+            return Path.Combine(ConfigurationRepositoryPathUtils.GetFramingToolsMainToolFolder(),
+                                "CustomFramingJoins",
+                                _folderName, // folder
+                                GLOBAL_PARAMETERS.CONF_PREFIX); //pattern
         }
     }
 }

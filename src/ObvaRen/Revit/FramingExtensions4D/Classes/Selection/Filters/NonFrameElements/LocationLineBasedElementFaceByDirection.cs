@@ -24,9 +24,8 @@ namespace ObvaRen.Revit.FramingExtensions4D.Classes.Selection.Filters.NonFrameEl
 		public bool AllowReference(Reference reference, XYZ position)
 		{
 			var f = GetFaceFromReference(reference);
-			// The object cast skips any overloaded != operator; an unresolved face is rejected
-			// before its normal is compared.
-			return (object)f != null && VectorUtils.IsVectorsEqualAnySide(f.GetNormal(), _directionAnySide);
+			// An unresolved face is rejected before its normal is compared.
+			return f != null && VectorUtils.IsVectorsEqualAnySide(f.GetNormal(), _directionAnySide);
 		}
 
 		/// <summary>
