@@ -1,8 +1,7 @@
 namespace ObvaRen.Revit.FramingExtensions4D.Properties
 {
     /// <summary>
-    /// The add-in's stored user settings, which {SettingBinding Name} binds a control to. The
-    /// settings themselves come with the views that bind them.
+    /// The add-in's stored user settings, which {SettingBinding Name} binds a control to.
     /// </summary>
     internal sealed partial class Settings : System.Configuration.ApplicationSettingsBase
     {

@@ -1,4 +1,4 @@
-// Declares the namespace ObvaRen.Revit.FramingExtensions4D.SM, which SmartAssembliesTreeWindowVM imports; none of its types is called yet.
+// Declares the namespace ObvaRen.Revit.FramingExtensions4D.SM, which SmartAssembliesTreeWindowVM imports; it holds no types.
 namespace ObvaRen.Revit.FramingExtensions4D.SM
 {
 }

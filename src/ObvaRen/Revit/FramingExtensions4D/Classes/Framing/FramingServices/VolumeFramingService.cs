@@ -10,9 +10,8 @@ namespace ObvaRen.Revit.FramingExtensions4D.Classes.Framing.FramingServices
         public static class MultiHostFramingService
         {
             /// <summary>
-            /// Reloads the modeless check-framings form for the document, when it is open. That
-            /// form is not among these sources, so none is ever open and there is nothing to
-            /// reload.
+            /// Reloads the modeless check-framings form for the document, when it is open. The
+            /// add-in opens no such form, so there is nothing to reload.
             /// </summary>
             public static void RefreshCheckFreamingsForm(Document doc)
             {

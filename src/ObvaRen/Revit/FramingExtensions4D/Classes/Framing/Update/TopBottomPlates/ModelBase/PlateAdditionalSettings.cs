@@ -1,7 +1,7 @@
 namespace ObvaRen.Revit.FramingExtensions4D.Classes.Framing.Update.TopBottomPlates.ModelBase
 {
     /// <summary>
-    /// The plate settings beyond the plate's block; none are kept yet.
+    /// The plate settings beyond the plate's block; it keeps none.
     /// </summary>
     public class PlateAdditionalSettings
     {
