@@ -58,8 +58,8 @@ public class HipValleySchema
         }
 
         // create the field
-        FieldBuilder fieldBuilder_Name = schemaBuilder.AddMapField(_fieldName, typeof(string), typeof(string));
-        fieldBuilder_Name.SetDocumentation(_documentation);
+        FieldBuilder fieldBuilder = schemaBuilder.AddMapField(_fieldName, typeof(string), typeof(string));
+        fieldBuilder.SetDocumentation(_documentation);
 
         // register the schema
         return schemaBuilder.Finish();

@@ -14,8 +14,8 @@ namespace ObvaRen.Revit.FramingExtensions4D.Classes.Framing.Studs.Block
         /// </summary>
         public static CustomConnectionBase Migrate(VerticalStudsFrameInfo oldSettings)
         {
-            CustomConnectionBase frame = new CustomConnectionBase();
-            frame.Definition.ConfigurationName = FramingLocalizationUtils.GetString("globalCaptionStud", "");
+            CustomConnectionBase connection = new CustomConnectionBase();
+            connection.Definition.ConfigurationName = FramingLocalizationUtils.GetString("globalCaptionStud", "");
 
 
             CustomJoinItemWithType join = MigrateTJoinsToCustom.CreateStandard();
@@ -26,9 +26,9 @@ namespace ObvaRen.Revit.FramingExtensions4D.Classes.Framing.Studs.Block
             join.JoinItemDefinition.DepthByLayer = oldSettings.UseCoreData;
             // The type is built from the whole old settings object, not just one field.
             join.TypeDefinition = new SerializedTypeByDepth(oldSettings);
-            frame.Definition.Items.Add(join);
+            connection.Definition.Items.Add(join);
 
-            return frame;
+            return connection;
         }
     }
 }
