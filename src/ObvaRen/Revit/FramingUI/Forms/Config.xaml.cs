@@ -80,7 +80,7 @@ namespace ObvaRen.Revit.FramingUI.Forms
         /// Shows the picked wall or floor type: its info panel, its layer grid and the decompose
         /// check box.
         /// </summary>
-        private void OnTreeSelectionChanged(object sender, SelectionChangedEventArgs e)
+        private void OnListBoxSelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             try
             {
@@ -124,29 +124,29 @@ namespace ObvaRen.Revit.FramingUI.Forms
             if (GLOBAL_STATE.SMART_WALLS)
             {
                 
-                var columnCreateWall = dataGrid1.Columns.FirstOrDefault(x => x.Header != null && x.Header.ToString() == Localization.GetString("captionFramingConfiguration", "Framing Configuration"));
-                if (columnCreateWall != null)
+                var column = dataGrid1.Columns.FirstOrDefault(x => x.Header != null && x.Header.ToString() == Localization.GetString("captionFramingConfiguration", "Framing Configuration"));
+                if (column != null)
                 {
-                    columnCreateWall.Header = Localization.GetString("globalCaptionLinkToWallType", "Link to Wall Type");
+                    column.Header = Localization.GetString("globalCaptionLinkToWallType", "Link to Wall Type");
                 }
 
-                columnCreateWall = dataGrid1.Columns.FirstOrDefault(x => x.Header != null && x.Header.ToString() == Localization.GetString("captionFramePart","Frame Part"));
-                if (columnCreateWall != null)
+                column = dataGrid1.Columns.FirstOrDefault(x => x.Header != null && x.Header.ToString() == Localization.GetString("captionFramePart","Frame Part"));
+                if (column != null)
                 {
-                    columnCreateWall.Visibility = Visibility.Collapsed;
+                    column.Visibility = Visibility.Collapsed;
                 }
-                columnCreateWall = dataGrid1.Columns.FirstOrDefault(x => x.Header != null && x.Header.ToString() == Localization.GetString("globalCaptionSplitSheathingBy","Split Sheathing by"));
-                if (columnCreateWall != null)
+                column = dataGrid1.Columns.FirstOrDefault(x => x.Header != null && x.Header.ToString() == Localization.GetString("globalCaptionSplitSheathingBy","Split Sheathing by"));
+                if (column != null)
                 {
-                    columnCreateWall.Visibility = Visibility.Collapsed;
+                    column.Visibility = Visibility.Collapsed;
                 }
             }
             else
             {
-                var columnCreateWall = dataGrid1.Columns.FirstOrDefault(x => x.Header != null && x.Header.ToString() == Localization.GetString("captionCreateWall", "Create Wall"));
-                if (columnCreateWall != null)
+                var column = dataGrid1.Columns.FirstOrDefault(x => x.Header != null && x.Header.ToString() == Localization.GetString("captionCreateWall", "Create Wall"));
+                if (column != null)
                 {
-                    columnCreateWall.Header = Localization.GetString("globalCaptionFrame","Frame");
+                    column.Header = Localization.GetString("globalCaptionFrame","Frame");
                 }
             }
             
@@ -168,7 +168,7 @@ namespace ObvaRen.Revit.FramingUI.Forms
 
         }
 
-        private void button1_Click(object sender, RoutedEventArgs e)
+        private void buttonOk_Click(object sender, RoutedEventArgs e)
         {
             // Settings are saved only on OK; Cancel closes without persisting.
             if(ConfigVm != null) ConfigVm.Persist();
@@ -176,7 +176,7 @@ namespace ObvaRen.Revit.FramingUI.Forms
             Close();
         }
         
-        private void button2_Click(object sender, RoutedEventArgs e)
+        private void buttonCancel_Click(object sender, RoutedEventArgs e)
         {
             DialogResult = false;
             Close();
