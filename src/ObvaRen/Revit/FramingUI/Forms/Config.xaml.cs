@@ -31,22 +31,18 @@ namespace ObvaRen.Revit.FramingUI.Forms
         private HostObjectAttrbutesAndLayerInfo _selectedType = null;
         private WPF_DOC_HACk _docHolder = null;
 
-        /// <summary>
-        /// List that is never read or filled in this class.
-        /// </summary>
-        List<HostObjectLayerConfigVM> tmp = new List<HostObjectLayerConfigVM>();
         public Config()
         {
             InitializeComponent();
-            System.Windows.Input.CommandBinding helpBinding = new System.Windows.Input.CommandBinding(System.Windows.Input.ApplicationCommands.Help);
+            var helpBinding = new CommandBinding(ApplicationCommands.Help);
             helpBinding.CanExecute+=  CanHelpExecute;
             helpBinding.Executed+= HelpExecuted;
-            this.CommandBindings.Add(helpBinding);
+            CommandBindings.Add(helpBinding);
         }
         
         public void SetTitle(string title)
         {
-            this.Title = title;
+            Title = title;
         }
         public Config(Document                     doc,
                        FrameHostTypesMegaConfig    config,                       
@@ -57,16 +53,15 @@ namespace ObvaRen.Revit.FramingUI.Forms
             _selectedType = selectedType;
 
             _configVM = config;
-            // The view model must be set before RenameSmartWallsColumn, which looks up columns by
-            // their translated header.
-            this.DataContext = ConfigVm;
+            // RenameSmartWallsColumn looks up the columns by their translated header.
+            DataContext = ConfigVm;
             RenameSmartWallsColumn();
             _docHolder = new WPF_DOC_HACk();
             _docHolder.ProjectDocument = doc;
 
             // Width set again after construction to override any size applied while loading the
             // XAML.
-            this.Width = 1300;
+            Width = 1300;
 
         }
 
