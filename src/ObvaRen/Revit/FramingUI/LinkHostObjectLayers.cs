@@ -23,18 +23,17 @@ namespace ObvaRen.Revit.FramingUI
         /// Opens the link dialog for the host kind named by frameCode ("Floor", "Wall" or "Roof");
         /// any other code skips all selection checks and opens with nothing preselected.
         /// </summary>
-        public static Autodesk.Revit.UI.Result ShowWallLinkWindow(UIDocument uiDoc, 
+        public static Result ShowWallLinkWindow(UIDocument uiDoc, 
             string windowTitle, 
             Func<Document, FrameHostTypesMegaConfig> getLinkInfoCallback,
             string frameCode)
         {
-            // Stays Failed unless the dialog returns true, so closing without confirming reports
-            // Failed rather than Cancelled.
-            Autodesk.Revit.UI.Result result = Result.Failed;
+            // Stays Failed unless a wrong selection makes it Cancelled or the dialog returns true.
+            Result result = Result.Failed;
 
             var settings = getLinkInfoCallback(uiDoc.Document);
 
-            var elements = ObvaRen.ElementUtils.SelectionUtils.GetElementsFromSelection(uiDoc);
+            var elements = SelectionUtils.GetElementsFromSelection(uiDoc);
 
             HostObjectAttrbutesAndLayerInfo selConf = null;
 
@@ -58,7 +57,7 @@ namespace ObvaRen.Revit.FramingUI
                 {
                     // Only a single selected element preselects its type; zero or several selected
                     // elements open the dialog unfiltered.
-                    selConf = settings.FindInConfig(ObvaRen.ElementUtils.HostObjectUtilities.GetHostObjectType(ceilAndFloor));
+                    selConf = settings.FindInConfig(HostObjectUtilities.GetHostObjectType(ceilAndFloor));
                 }
             }
             else if (frameCode == "Wall")
@@ -111,9 +110,9 @@ namespace ObvaRen.Revit.FramingUI
             ConfigurabelWindowSettingsAutomatic.BindWindowSettingsToFile(window, "HostLinkWindowSettings.xml");
 
 
-            var showAsDialog = window.ShowDialog();
+            var dialogResult = window.ShowDialog();
 
-            if (showAsDialog != null && showAsDialog.Value)
+            if (dialogResult != null && dialogResult.Value)
             {
                 result = Result.Succeeded;
 
