@@ -20,23 +20,22 @@ namespace ObvaRen.Revit.FramingUI.WPF.Converters
             {
                 // values[0] must be an EnumerationMember array; anything else throws and the input
                 // is returned unchanged.
-                var tmp = (values[0] as EnumerationMember[]).ToList();
+                var members = (values[0] as EnumerationMember[]).ToList();
                 // Mutates the shared members, so "None" is written into the source array items
                 // too.
-                SetNoneStringFornInvalidConfigurations(tmp);
-                var allowed = GLOBAL_SETTINGS.GetDisabledLayerTypes();
+                SetNoneDescriptions(members);
+                var disabledTypes = GLOBAL_SETTINGS.GetDisabledLayerTypes();
 
-                // Despite its name, allowed holds the layer types disabled globally, which are
-                // removed.
-                tmp.RemoveAll(x => allowed.Contains((FrameLayerType)x.Value));
+                // The layer types disabled globally are removed.
+                members.RemoveAll(x => disabledTypes.Contains((FrameLayerType)x.Value));
 
-                if (values.Count() > 1 && values[1] is HostObjectLayerConfigVM hVM)
+                if (values.Length > 1 && values[1] is HostObjectLayerConfigVM layerInfo)
                 {
                     // Core layers keep only membrane, frame surface, secondary frame, sheathing,
                     // none, boundary and siding; layers outside the core lose membrane and frame
                     // surface.
-                    if (hVM.IsInCoreBoundary)
-                        tmp.RemoveAll(x =>
+                    if (layerInfo.IsInCoreBoundary)
+                        members.RemoveAll(x =>
                         (FrameLayerType)x.Value != FrameLayerType.Membrane &&
                         (FrameLayerType)x.Value != FrameLayerType.FrameSurface &&
                         !FrameLayerTypeUtils.IsSecomdaryFrame((FrameLayerType)x.Value) &&
@@ -44,13 +43,13 @@ namespace ObvaRen.Revit.FramingUI.WPF.Converters
                         (FrameLayerType)x.Value != FrameLayerType.None &&
                         (FrameLayerType)x.Value != FrameLayerType.Boundary &&
                         (FrameLayerType)x.Value != FrameLayerType.Siding);
-                    else if (hVM.IsExteriorFromCore)
-                        tmp.RemoveAll(x =>
+                    else if (layerInfo.IsExteriorFromCore)
+                        members.RemoveAll(x =>
                         (FrameLayerType)x.Value == FrameLayerType.Membrane ||
                         (FrameLayerType)x.Value == FrameLayerType.FrameSurface
                         );
                     else
-                        tmp.RemoveAll(x =>
+                        members.RemoveAll(x =>
                         (FrameLayerType)x.Value == FrameLayerType.Membrane ||
                         (FrameLayerType)x.Value == FrameLayerType.FrameSurface
                         );
@@ -60,19 +59,19 @@ namespace ObvaRen.Revit.FramingUI.WPF.Converters
 
                     // A null filter means no further restriction.
                     if (filter != null)
-                        tmp.RemoveAll(x => !filter.IsVisible((FrameLayerType)x.Value));
+                        members.RemoveAll(x => !filter.IsVisible((FrameLayerType)x.Value));
 
                     // The layer's current type is re-added as a "Not found" entry if filtering
                     // removed it, so the picker can still show the existing value.
-                    if (tmp.All(x => (FrameLayerType)x.Value != hVM.FramingLayerType))
-                        tmp.Add(new EnumerationMember()
+                    if (members.All(x => (FrameLayerType)x.Value != layerInfo.FramingLayerType))
+                        members.Add(new EnumerationMember()
                         {
-                            Description = $"-- Not found - {EnumHellper.GetDescription(hVM.FramingLayerType)} --",
-                            Value = hVM.FramingLayerType
+                            Description = $"-- Not found - {EnumHellper.GetDescription(layerInfo.FramingLayerType)} --",
+                            Value = layerInfo.FramingLayerType
                         });
                 }
 
-                return tmp.ToArray();
+                return members.ToArray();
             }
             catch
             {
@@ -81,11 +80,11 @@ namespace ObvaRen.Revit.FramingUI.WPF.Converters
             return values[0];
         }
 
-        private static void SetNoneStringFornInvalidConfigurations(List<EnumerationMember> tmp)
+        private static void SetNoneDescriptions(List<EnumerationMember> members)
         {
             try
             {
-                foreach (var member in tmp)
+                foreach (var member in members)
                 {
                     if ((FrameLayerType)member.Value == FrameLayerType.None)
                         member.Description = "None";
