@@ -9,11 +9,11 @@ using System.Windows.Markup;
 namespace ObvaRen.Revit.FramingUI.WPF.Converters
 {
     /// <summary>
-    /// This combo box should be hiden if Curtain Wall is selected
+    /// This combo box should be hidden if Curtain Wall is selected
     /// </summary>
     public class CurtainWallToThicknessVisibility : MarkupExtension, IValueConverter
     {
-        public CurtainWallToThicknessVisibility() : base() { }
+        public CurtainWallToThicknessVisibility() { }
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
@@ -21,7 +21,7 @@ namespace ObvaRen.Revit.FramingUI.WPF.Converters
             {
                 // Any exception while reading the material is swallowed and the layer stays
                 // Visible.
-                if (value is PersistableMaterial && IsDummyCurtainWallLayerMaterialId((value as PersistableMaterial).Id))
+                if (value is PersistableMaterial material && IsDummyCurtainWallLayerMaterialId(material.Id))
                     return System.Windows.Visibility.Collapsed;
             }
             catch

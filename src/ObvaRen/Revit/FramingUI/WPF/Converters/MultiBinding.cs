@@ -14,10 +14,9 @@ using System.Windows.Markup;
 
 namespace ObvaRen.Revit.FramingUI.WPF.Converters
 {
-    public class
-MultiBinding : MarkupExtension, IMultiValueConverter
+    public class MultiBinding : MarkupExtension, IMultiValueConverter
     {
-        public object Convert(object[] values, System.Type targetType, object parameter, CultureInfo culture)
+        public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
         {
             // values[0] is the configuration list, values[1] the layer type, values[2] an optional
             // layer view model.
@@ -100,9 +99,9 @@ MultiBinding : MarkupExtension, IMultiValueConverter
             }
         }
 
-        public object[] ConvertBack(object value, System.Type[] targetTypes, object parameter, System.Globalization.CultureInfo culture)
+        public object[] ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture)
         {
-            throw new System.NotSupportedException("Not implemented");
+            throw new NotSupportedException("Not implemented");
         }
 
         public override object ProvideValue(IServiceProvider serviceProvider)

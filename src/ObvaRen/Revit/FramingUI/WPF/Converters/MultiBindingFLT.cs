@@ -95,9 +95,9 @@ namespace ObvaRen.Revit.FramingUI.WPF.Converters
             }
         }
 
-        public object[] ConvertBack(object value, System.Type[] targetTypes, object parameter, System.Globalization.CultureInfo culture)
+        public object[] ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture)
         {
-            throw new System.NotSupportedException("Not implemented");
+            throw new NotSupportedException("Not implemented");
         }
 
         public override object ProvideValue(IServiceProvider serviceProvider)
