@@ -9,7 +9,7 @@ namespace ObvaRen.Revit.FramingUI.Controls
     /// <summary>
     /// Interaction logic for WallTypeInfo.xaml
     /// </summary>
-    public partial class WallTypeInfo         : UserControl
+    public partial class WallTypeInfo : UserControl
     {
         /// <summary>
         /// Shows the family, type and total thickness of the selected host type; the value labels

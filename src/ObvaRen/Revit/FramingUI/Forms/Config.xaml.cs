@@ -20,14 +20,14 @@ namespace ObvaRen.Revit.FramingUI.Forms
     public partial class Config
     {
         [System.Xml.Serialization.XmlIgnore]
-        public WPF_DOC_HACk   DocHolder
+        public WPF_DOC_HACk DocHolder
         {
             get => _docHolder;
             set => _docHolder = value;
         }
 
 
-        private FrameHostTypesMegaConfig                 _configVM;
+        private FrameHostTypesMegaConfig _configVM;
         private HostObjectAttrbutesAndLayerInfo _selectedType = null;
         private WPF_DOC_HACk _docHolder = null;
 
@@ -35,8 +35,8 @@ namespace ObvaRen.Revit.FramingUI.Forms
         {
             InitializeComponent();
             var helpBinding = new CommandBinding(ApplicationCommands.Help);
-            helpBinding.CanExecute+=  CanHelpExecute;
-            helpBinding.Executed+= HelpExecuted;
+            helpBinding.CanExecute += CanHelpExecute;
+            helpBinding.Executed += HelpExecuted;
             CommandBindings.Add(helpBinding);
         }
         
@@ -44,9 +44,9 @@ namespace ObvaRen.Revit.FramingUI.Forms
         {
             Title = title;
         }
-        public Config(Document                     doc,
-                       FrameHostTypesMegaConfig    config,                       
-                       HostObjectAttrbutesAndLayerInfo selectedType = null)
+        public Config(Document doc,
+                      FrameHostTypesMegaConfig config,
+                      HostObjectAttrbutesAndLayerInfo selectedType = null)
             : this()
         {
             
@@ -177,15 +177,16 @@ namespace ObvaRen.Revit.FramingUI.Forms
             Close();
         }
 
-        private    void Config_OnClosed(object sender, EventArgs e)
+        private void Config_OnClosed(object sender, EventArgs e)
         {
             // Cleared on close so layer view models know this dialog is no longer open; set again
             // once content is rendered.
-            HostObjectLayerConfigVM.LinkFrameHostFormIsActive =false;
+            HostObjectLayerConfigVM.LinkFrameHostFormIsActive = false;
         }
 
         private void Config_OnContentRendered(object sender, EventArgs e)
-        {       HostObjectLayerConfigVM.LinkFrameHostFormIsActive = true;
+        {
+            HostObjectLayerConfigVM.LinkFrameHostFormIsActive = true;
         }
 
         private void CanHelpExecute(object sender, CanExecuteRoutedEventArgs e)
