@@ -1,4 +1,4 @@
-// Declares the namespace Ac.Revit.Framing4D.Klienti, which LinkHostObjectLayers imports; none of its types is called yet.
+// Declares the namespace Ac.Revit.Framing4D.Klienti, which LinkHostObjectLayers imports.
 namespace Ac.Revit.Framing4D.Klienti
 {
 }
