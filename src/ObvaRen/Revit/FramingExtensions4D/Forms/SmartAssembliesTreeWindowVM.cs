@@ -70,43 +70,43 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
 
             // Runs after all subscriptions, so the refresh at its end already sees the full
             // handler set.
-            TestInit();
+            BuildTreeNodes();
         }
 
         /// <summary>
         /// Node order here is the order shown in the tree. The hosted metal, hosted concrete and
         /// rebar nodes are still added when hidden, so they still get image refreshes.
         /// </summary>
-        private void TestInit()
+        private void BuildTreeNodes()
         {
-            var CommonDimensioningInViewTabProvider = new CommonDimensioningInViewTabProvider();
-            var DimensioningRulesTabProvider = new DimensioningRulesTabProvider();
-            var NonStandartCutsTabProvider = new NonStandartCutsTabProvider();
-            var StandartCutsTabProvider = new StandartCutsTabProvider();
-            var OpeningsTabProvider = new OpeningsTabProvider();
-            var MeSlitTabProvider = new MeSlitOnEqualityTabProvider();
+            var commonDimensioningInViewTabProvider = new CommonDimensioningInViewTabProvider();
+            var dimensioningRulesTabProvider = new DimensioningRulesTabProvider();
+            var nonStandartCutsTabProvider = new NonStandartCutsTabProvider();
+            var standartCutsTabProvider = new StandartCutsTabProvider();
+            var openingsTabProvider = new OpeningsTabProvider();
+            var meSlitOnEqualityTabProvider = new MeSlitOnEqualityTabProvider();
 
-            var HdCommonDimensioningInViewTabProvider = new HdCommonDimensioningInViewTabProvider();
-            var HdDimensioningRulesTabProvider = new HdDimensioningRulesTabProvider();
-            var HdSlitOnEqualityTabProvider = new HdSlitOnEqualityTabProvider();
+            var hdCommonDimensioningInViewTabProvider = new HdCommonDimensioningInViewTabProvider();
+            var hdDimensioningRulesTabProvider = new HdDimensioningRulesTabProvider();
+            var hdSlitOnEqualityTabProvider = new HdSlitOnEqualityTabProvider();
 
-            var HmCommonDimensioningInViewTabProvider = new HmCommonDimensioningInViewTabProvider();
-            var HmDimensioningRulesTabProvider = new HmDimensioningRulesTabProvider();
-            var HmSlitOnEqualityTabProvider = new HmSlitOnEqualityTabProvider();
+            var hmCommonDimensioningInViewTabProvider = new HmCommonDimensioningInViewTabProvider();
+            var hmDimensioningRulesTabProvider = new HmDimensioningRulesTabProvider();
+            var hmSlitOnEqualityTabProvider = new HmSlitOnEqualityTabProvider();
 
-            var SmartDimensioningTabProvider = new SmartDimensioningTabProvider();
+            var smartDimensioningTabProvider = new SmartDimensioningTabProvider();
 
 
 
             var listMain = new TreeViewNodeProvider("Main Element Geometry",
                 new ObservableCollectionEx<ITreeViewTabProvider>()
                 {
-                    CommonDimensioningInViewTabProvider,
-                    DimensioningRulesTabProvider,
-                    NonStandartCutsTabProvider,
-                    StandartCutsTabProvider,
-                    OpeningsTabProvider,
-                    MeSlitTabProvider
+                    commonDimensioningInViewTabProvider,
+                    dimensioningRulesTabProvider,
+                    nonStandartCutsTabProvider,
+                    standartCutsTabProvider,
+                    openingsTabProvider,
+                    meSlitOnEqualityTabProvider
                 },
                 "MainElementGeometry"
             );
@@ -116,36 +116,36 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
 
 
 
-            var listHedService = new TreeViewNodeProvider("Hosted Metal Details",
+            var listHostedMetal = new TreeViewNodeProvider("Hosted Metal Details",
                 new ObservableCollectionEx<ITreeViewTabProvider>()
                 {
-                    HdCommonDimensioningInViewTabProvider,
-                    HdDimensioningRulesTabProvider,
-                    HdSlitOnEqualityTabProvider
+                    hdCommonDimensioningInViewTabProvider,
+                    hdDimensioningRulesTabProvider,
+                    hdSlitOnEqualityTabProvider
                 },
                 "HostedNestedDetails"
             );
-            listHedService.ImageResourceName =
+            listHostedMetal.ImageResourceName =
                 "pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\" +
                 "Resources\\Images\\SM\\Tree\\HostedDetails.png";
 
-            var listHedCuncrete = new TreeViewNodeProvider("Hosted Concrete Details",
+            var listHostedConcrete = new TreeViewNodeProvider("Hosted Concrete Details",
                 new ObservableCollectionEx<ITreeViewTabProvider>()
                 {
-                    HmCommonDimensioningInViewTabProvider,
-                    HmDimensioningRulesTabProvider,
-                    HmSlitOnEqualityTabProvider
+                    hmCommonDimensioningInViewTabProvider,
+                    hmDimensioningRulesTabProvider,
+                    hmSlitOnEqualityTabProvider
                 },
                 "HostedNestedMasses"
             );
-            listHedCuncrete.ImageResourceName =
+            listHostedConcrete.ImageResourceName =
                 "pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\" +
                 "Resources\\Images\\SM\\Tree\\HostedMasses.png";
 
             var listSmartDimensions = new TreeViewNodeProvider("Smart Dimensions",
                 new ObservableCollectionEx<ITreeViewTabProvider>()
                 {
-                    SmartDimensioningTabProvider
+                    smartDimensioningTabProvider
                 },
                 "SmartDimensions"
             );
@@ -155,27 +155,27 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
 
 
             TreeNodes.Add(listMain);
-            TreeNodes.Add(listHedService);
-            TreeNodes.Add(listHedCuncrete);
+            TreeNodes.Add(listHostedMetal);
+            TreeNodes.Add(listHostedConcrete);
             TreeNodes.Add(listSmartDimensions);
 
 
 
-            var rebar = new RebarParallelAndPerpendicularTabProvider();
-            var RebarDimRulesTabProvider= new RebarDimRulesTabProvider();
+            var rebarParallelAndPerpendicularTabProvider = new RebarParallelAndPerpendicularTabProvider();
+            var rebarDimRulesTabProvider= new RebarDimRulesTabProvider();
 
-            var RebarSpliTa = new RebarSplitOnEqualityTabProvider();
-            var RebarParallelBarSetsInViewTabProvider = new RebarParallelBarSetsInViewTabProvider();
-            var RebarSingleBarInViewTabProvider = new RebarSingleBarInViewTabProvider();
+            var rebarSplitOnEqualityTabProvider = new RebarSplitOnEqualityTabProvider();
+            var rebarParallelBarSetsInViewTabProvider = new RebarParallelBarSetsInViewTabProvider();
+            var rebarSingleBarInViewTabProvider = new RebarSingleBarInViewTabProvider();
 
             var listRebars = new TreeViewNodeProvider("Rebar Bars",
                  new ObservableCollectionEx<ITreeViewTabProvider>()
                 {
-                    rebar,
-                    RebarDimRulesTabProvider,
-                    RebarParallelBarSetsInViewTabProvider,
-                    RebarSingleBarInViewTabProvider,
-                RebarSpliTa
+                    rebarParallelAndPerpendicularTabProvider,
+                    rebarDimRulesTabProvider,
+                    rebarParallelBarSetsInViewTabProvider,
+                    rebarSingleBarInViewTabProvider,
+                rebarSplitOnEqualityTabProvider
                 },
                 "Rebar"
             );
@@ -186,11 +186,11 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
             TreeNodes.Add(listRebars);
 
 
-            var DimensionPriorityTabProvider = new DimensionPriorityTabProvider();
+            var dimensionPriorityTabProvider = new DimensionPriorityTabProvider();
             var listDimPriority = new TreeViewNodeProvider("Dimensioning Priority & Notes",
                 new ObservableCollectionEx<ITreeViewTabProvider>()
                 {
-                    DimensionPriorityTabProvider
+                    dimensionPriorityTabProvider
                 },
                 "DimPriority"
             );
@@ -199,11 +199,11 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
                 "Resources\\Images\\SM\\Tree\\DimensioningPriority.png";
             TreeNodes.Add(listDimPriority);
 
-            var NotePositioningTabProvider = new NotePositioningTabProvider();
+            var notePositioningTabProvider = new NotePositioningTabProvider();
             var listDimNote = new TreeViewNodeProvider("Note Positioning",
                 new ObservableCollectionEx<ITreeViewTabProvider>()
                 {
-                    NotePositioningTabProvider
+                    notePositioningTabProvider
                 },
 
                 "DimPriority"
@@ -215,8 +215,8 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
 
             // Applied after the nodes are added. When HideOldUiOptions is true, these three nodes
             // stay in TreeNodes but are shown as hidden.
-            listHedService.IsVisible = !_sas.HideOldUiOptions;
-            listHedCuncrete.IsVisible = !_sas.HideOldUiOptions;
+            listHostedMetal.IsVisible = !_sas.HideOldUiOptions;
+            listHostedConcrete.IsVisible = !_sas.HideOldUiOptions;
             listRebars.IsVisible = !_sas.HideOldUiOptions;
 
             // Initial refresh with no sender, so the previews match the loaded settings before the

@@ -359,7 +359,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.SmartAssemblies
         }
         public TagSettingsVM(Autodesk.Revit.DB.Document doc)
         {
-           this.TestInit(doc);
+           this.FillTagCategoryItems(doc);
         }
 
 
@@ -367,7 +367,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.SmartAssemblies
         /// Fills exactly two pairs. Each gets its own config items, loaded by separate calls to the
         /// same two queries.
         /// </summary>
-        private void TestInit(Document doc) 
+        private void FillTagCategoryItems(Document doc) 
         {
             this.TagCategoryItems = new List<TagSettingsPair>();
 
