@@ -21,7 +21,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
     {
         private FrameHostType _ft = FrameHostType.FloorFrame;
 
-        private ConfigurationType ct;
+        private ConfigurationType _ct;
 
         private TreeNodeInfoVM _commonSettings =
             new TreeNodeInfoVM(FramingLocalizationUtils.GetString("globalCaptionCommonSettings"),
@@ -138,8 +138,8 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
 
         public ConfigurationType Ct
         {
-            get => ct;
-            set => ct = value;
+            get => _ct;
+            set => _ct = value;
         }
 
         public TreeNodeInfoVM CommonSettings
@@ -537,13 +537,13 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
         }
 
         /// <summary>
-        /// Builds the nailer tree on a wall-host tree, so ft is not read, and takes Ct from cf.
+        /// Builds the nailer tree on a wall-host tree, so ft is not read, and takes Ct from ct.
         /// Horizontal nogging visibility follows IsConcreteVisible.
         /// </summary>
-        public static TreeNodesInfoVM GetNailerInfo(FrameHostType ft, ConfigurationType cf)
+        public static TreeNodesInfoVM GetNailerInfo(FrameHostType ft, ConfigurationType ct)
         {
             var info = new TreeNodesInfoVM(FrameHostType.WallFrame);
-            info.Ct = cf;
+            info.Ct = ct;
             info.CommonSettings.ResourceImage =
                 "pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\Nail\\Common_Settings.png";
             info.CommonSettings.PreviewResourceImage = "NailerWallFrame";
@@ -908,32 +908,32 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
         /// the same TreeNodeInfoVM instances, so a later change to a node through one object shows
         /// through the other. A null target is ignored.
         /// </summary>
-        public void SetTo(TreeNodesInfoVM TreeInfo)
+        public void SetTo(TreeNodesInfoVM treeInfo)
         {
-            if (TreeInfo != null)
+            if (treeInfo != null)
             {
-                TreeInfo.Ct = Ct;
-                TreeInfo.Ft = Ft;
-                TreeInfo.CommonSettings = CommonSettings;
-                TreeInfo.WallFraming = WallFraming;
-                TreeInfo.WindowFraming = WindowFraming;
-                TreeInfo.DoorFraming = DoorFraming;
-                TreeInfo.OpeningFraming = OpeningFraming;
-                TreeInfo.LConnection = LConnection;
-                TreeInfo.TConnection = TConnection;
-                TreeInfo.FConnection = FConnection;
-                TreeInfo.VConnection = VConnection;
-                TreeInfo.Ridge = Ridge;
-                TreeInfo.Nogging = Nogging;
-                TreeInfo.Nogging2 = Nogging2;
-                TreeInfo.VerticalNogging = VerticalNogging;
-                TreeInfo.Brace = Brace;
-                TreeInfo.CutOpenings = CutOpenings;
-                TreeInfo.HorAdditionalElements = HorAdditionalElements;
-                TreeInfo.VerAdditionalElements = VerAdditionalElements;
-                TreeInfo.VertHolesElements = VertHolesElements;
-                TreeInfo.DetailsOnHorElements = DetailsOnHorElements;
-                TreeInfo.DetailsOnStud = DetailsOnStud;
+                treeInfo.Ct = Ct;
+                treeInfo.Ft = Ft;
+                treeInfo.CommonSettings = CommonSettings;
+                treeInfo.WallFraming = WallFraming;
+                treeInfo.WindowFraming = WindowFraming;
+                treeInfo.DoorFraming = DoorFraming;
+                treeInfo.OpeningFraming = OpeningFraming;
+                treeInfo.LConnection = LConnection;
+                treeInfo.TConnection = TConnection;
+                treeInfo.FConnection = FConnection;
+                treeInfo.VConnection = VConnection;
+                treeInfo.Ridge = Ridge;
+                treeInfo.Nogging = Nogging;
+                treeInfo.Nogging2 = Nogging2;
+                treeInfo.VerticalNogging = VerticalNogging;
+                treeInfo.Brace = Brace;
+                treeInfo.CutOpenings = CutOpenings;
+                treeInfo.HorAdditionalElements = HorAdditionalElements;
+                treeInfo.VerAdditionalElements = VerAdditionalElements;
+                treeInfo.VertHolesElements = VertHolesElements;
+                treeInfo.DetailsOnHorElements = DetailsOnHorElements;
+                treeInfo.DetailsOnStud = DetailsOnStud;
             }
         }
 
@@ -944,11 +944,11 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
         /// "Nogging"/"Bridging" and "Nogging2"/"Bridging2" map to the same node, so a steel tree
         /// tagged "Bridging" gets the nogging caption and icon.
         /// </summary>
-        internal void SetTo(ObservableCollectionEx<NameIRuleParameterProviderExtended> TreeTabs)
+        internal void SetTo(ObservableCollectionEx<NameIRuleParameterProviderExtended> treeTabs)
         {
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "CommonSettings"), CommonSettings);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "CommonSettings"), CommonSettings);
             }
             catch
             {
@@ -956,7 +956,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
 
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "WallFraming"), WallFraming);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "WallFraming"), WallFraming);
             }
             catch
             {
@@ -964,7 +964,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
 
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "WindowFraming"), WindowFraming);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "WindowFraming"), WindowFraming);
             }
             catch
             {
@@ -972,7 +972,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
 
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "DoorFraming"), DoorFraming);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "DoorFraming"), DoorFraming);
             }
             catch
             {
@@ -980,7 +980,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
 
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "OpeningFraming"), OpeningFraming);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "OpeningFraming"), OpeningFraming);
             }
             catch
             {
@@ -988,7 +988,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
 
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "LConnection"), LConnection);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "LConnection"), LConnection);
             }
             catch
             {
@@ -996,7 +996,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
 
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "TConnection"), TConnection);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "TConnection"), TConnection);
             }
             catch
             {
@@ -1004,7 +1004,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
 
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "FConnection"), FConnection);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "FConnection"), FConnection);
             }
             catch
             {
@@ -1012,7 +1012,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
 
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "VConnection"), VConnection);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "VConnection"), VConnection);
             }
             catch
             {
@@ -1020,7 +1020,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
 
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "Ridge"), Ridge);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "Ridge"), Ridge);
             }
             catch
             {
@@ -1028,7 +1028,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
 
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "Nogging"), Nogging);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "Nogging"), Nogging);
             }
             catch
             {
@@ -1036,7 +1036,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
 
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "Nogging2"), Nogging2);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "Nogging2"), Nogging2);
             }
             catch
             {
@@ -1044,7 +1044,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
 
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "VerticalNogging"), VerticalNogging);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "VerticalNogging"), VerticalNogging);
             }
             catch
             {
@@ -1054,7 +1054,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
             // "Nogging".
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "Bridging"), Nogging);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "Bridging"), Nogging);
             }
             catch
             {
@@ -1062,7 +1062,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
 
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "Bridging2"), Nogging2);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "Bridging2"), Nogging2);
             }
             catch
             {
@@ -1070,7 +1070,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
 
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "CutOpenings"), CutOpenings);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "CutOpenings"), CutOpenings);
             }
             catch
             {
@@ -1078,7 +1078,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
 
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "Brace"), Brace);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "Brace"), Brace);
             }
             catch
             {
@@ -1086,7 +1086,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
 
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "HorAdditionalElements"), HorAdditionalElements);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "HorAdditionalElements"), HorAdditionalElements);
             }
             catch
             {
@@ -1094,7 +1094,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
 
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "VerAdditionalElements"), VerAdditionalElements);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "VerAdditionalElements"), VerAdditionalElements);
             }
             catch
             {
@@ -1104,7 +1104,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
             // either side breaks this match silently.
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "VerHoleElements"), VertHolesElements);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "VerHoleElements"), VertHolesElements);
             }
             catch
             {
@@ -1112,7 +1112,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
 
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "DetailsOnHorElements"), DetailsOnHorElements);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "DetailsOnHorElements"), DetailsOnHorElements);
             }
             catch
             {
@@ -1120,7 +1120,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
 
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "DetailsOnStud"), DetailsOnStud);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "DetailsOnStud"), DetailsOnStud);
             }
             catch
             {
