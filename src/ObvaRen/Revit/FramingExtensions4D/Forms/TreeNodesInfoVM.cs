@@ -273,10 +273,9 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
         public TreeNodesInfoVM(FrameHostType ft, StructuralMaterialType mt = StructuralMaterialType.Wood) : this()
         {
             Ft = ft;
-            // FrameHostType value 0 is treated as the wall host here and throughout this class;
-            // any other value takes the floor tree. Reordering that enum changes which branch
-            // runs.
-            if (ft != 0)
+            // Only WallFrame is treated as the wall host here and throughout this class; any
+            // other host takes the floor tree.
+            if (ft != FrameHostType.WallFrame)
             {
                 GetFloorInfo().SetTo(this);
             }
@@ -304,7 +303,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
 
             // Runs after the steel block, so on a floor host the floor nogging icons win over the
             // steel Bridging icons. Only the icons are replaced; the steel TAG survives.
-            if (ft != 0)
+            if (ft != FrameHostType.WallFrame)
             {
                 _nogging.ResourceImage =
                     "pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\FloorFrame\\Noging.png";
@@ -652,7 +651,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
 
             info.Nogging.DisplayName = FramingLocalizationUtils.GetString("enumFrameLayerTypeSiding", "Horizontal Siding");
             info.VerticalNogging.DisplayName = FramingLocalizationUtils.GetString("globalCaptionVerticalSiding");
-            if (ft != 0)
+            if (ft != FrameHostType.WallFrame)
             {
                 info.CommonSettings.ResourceImage =
                     "pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\Floor_Flooring\\Common_Settings.png";
@@ -815,7 +814,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
             info.TConnection.PreviewResourceImage = "BattenOpeningFrame";
             info.FConnection.PreviewResourceImage = "BattenOpeningFrame";
             info.VConnection.PreviewResourceImage = "BattenOpeningFrame";
-            if (ft != 0)
+            if (ft != FrameHostType.WallFrame)
             {
                 info.CommonSettings.ResourceImage =
                     "pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\Floor_Batten\\Common_Settings.png";
@@ -1175,7 +1174,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
                     prefix = "Batten";
                     break;
                 case ConfigurationType.Wood:
-                    if (Ft != 0)
+                    if (Ft != FrameHostType.WallFrame)
                     {
                         prefix = "Floor";
                     }
