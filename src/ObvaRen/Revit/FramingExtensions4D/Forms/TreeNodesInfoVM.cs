@@ -436,8 +436,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
             res.Nogging.PreviewResourceImage = floorPrefix + res.Nogging.PreviewResourceImage;
             res.Nogging2.PreviewResourceImage = floorPrefix + res.Nogging2.PreviewResourceImage;
             res.VerticalNogging.PreviewResourceImage = floorPrefix + res.VerticalNogging.PreviewResourceImage;
-            // Brace keeps its preview key unprefixed; this line assigns the value to itself.
-            res.Brace.PreviewResourceImage = res.Brace.PreviewResourceImage;
+            // Brace keeps its preview key unprefixed.
 
 
             return res;
