@@ -234,7 +234,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
         {
             try
             {
-                foreach (TreeViewNodeProvider node in this.TreeNodes)
+                foreach (TreeViewNodeProvider node in TreeNodes)
                 {
                     foreach (ITreeViewTabProvider tabProvider in node.TabsProvider)
                     {
@@ -243,7 +243,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms
 
                             MethodInfo dynMethod = tabProvider.GetType().GetMethod("RefreshTabImages");
                             if (dynMethod != null)
-                                dynMethod.Invoke(tabProvider, new object[] { this.SAS });
+                                dynMethod.Invoke(tabProvider, new object[] { SAS });
                         }
                         catch { }
                     }

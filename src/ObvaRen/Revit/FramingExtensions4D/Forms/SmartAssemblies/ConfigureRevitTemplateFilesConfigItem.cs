@@ -17,7 +17,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.SmartAssemblies
             {
                 _fullPath = value;
                 // Raised even when the value is unchanged.
-                OnPropertyChanged(nameof(this.FullPath));
+                OnPropertyChanged(nameof(FullPath));
             }
         }
         public bool IsSelected { get; set; }

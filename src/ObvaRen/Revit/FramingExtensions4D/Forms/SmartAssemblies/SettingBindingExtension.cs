@@ -9,12 +9,12 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.SmartAssemblies
     {
         public SettingBindingExtension()
         {
-            this.Initialize();
+            Initialize();
         }
 
         public SettingBindingExtension(string path) : base(path)
         {
-            this.Initialize();
+            Initialize();
         }
 
         /// <summary>
@@ -23,8 +23,8 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.SmartAssemblies
         /// </summary>
         private void Initialize()
         {
-            this.Source = Properties.Settings.Default;
-            this.Mode = BindingMode.TwoWay;
+            Source = Properties.Settings.Default;
+            Mode = BindingMode.TwoWay;
         }
     }
 }

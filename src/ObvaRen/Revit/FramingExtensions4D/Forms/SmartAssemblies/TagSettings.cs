@@ -14,9 +14,9 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.SmartAssemblies
     {
         public TagSettingsTabProvider()
         {
-            this.TAG = "TagSettingsTabProvider";
-            this.DisplayName = "Tag Settings";
-            this.TabOutterImage = "pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\TabSide\\OpeningsSide.png";
+            TAG = "TagSettingsTabProvider";
+            DisplayName = "Tag Settings";
+            TabOutterImage = "pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\TabSide\\OpeningsSide.png";
         }
 
         /// <summary>
@@ -31,10 +31,10 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.SmartAssemblies
     {
         public RebarDimensionCategoriesTabProvider()
         {
-            this.TAG = "RebarReinforcementCategories";
-            this.DisplayName = "Dimensioning";
-            this.TabOutterImage = "pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\TabSide\\DimensioningSide.png";
-            this.TabInnerImage = "pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\Tabs\\Dimensioning.png";
+            TAG = "RebarReinforcementCategories";
+            DisplayName = "Dimensioning";
+            TabOutterImage = "pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\TabSide\\DimensioningSide.png";
+            TabInnerImage = "pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\Tabs\\Dimensioning.png";
         }
 
         public void RefreshTabImages(SmartAssembliesSettingsVM settings)
@@ -46,11 +46,11 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.SmartAssemblies
     {
         public RebarParallelTabProvider()
         {
-            this.TAG = "DimRebars";
-            this.DisplayName = "Parallel to View Plane";
+            TAG = "DimRebars";
+            DisplayName = "Parallel to View Plane";
             // TAG is part of the side image name, so renaming TAG also renames the file it must
             // match.
-            this.TabOutterImage = $"pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\TabSide\\{TAG}Side.png";
+            TabOutterImage = $"pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\TabSide\\{TAG}Side.png";
         }
 
         /// <summary>
@@ -88,7 +88,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.SmartAssemblies
                 post += ".png";
 
 
-                this.TabInnerImage = $"pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component/Forms/Resources/Images/SM/Tabs/{post}";
+                TabInnerImage = $"pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component/Forms/Resources/Images/SM/Tabs/{post}";
             }
             catch
             {
@@ -100,9 +100,9 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.SmartAssemblies
     {
         public RebarParallelAndPerpendicularTabProvider()
         {
-            this.TAG = "RebarParallelAndPerpendicular";
-            this.DisplayName = "Common Dimensioning In View";
-            this.TabOutterImage = "pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\TabSide\\DimRebarsSide.png";
+            TAG = "RebarParallelAndPerpendicular";
+            DisplayName = "Common Dimensioning In View";
+            TabOutterImage = "pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\TabSide\\DimRebarsSide.png";
         }
 
         /// <summary>
@@ -136,7 +136,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.SmartAssemblies
                 post += ".png";
 
 
-                this.TabInnerImage = $"pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component/Forms/Resources/Images/SM/Tabs/{post}";
+                TabInnerImage = $"pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component/Forms/Resources/Images/SM/Tabs/{post}";
             }
             catch
             {
@@ -148,9 +148,9 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.SmartAssemblies
     {
         public RebarPerpendicularTabProvider()
         {
-            this.TAG = "RebarPerpendicular";
-            this.DisplayName = "Perpendicular to View Plane";
-            this.TabOutterImage = "pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\TabSide\\DimRebarsSide.png";
+            TAG = "RebarPerpendicular";
+            DisplayName = "Perpendicular to View Plane";
+            TabOutterImage = "pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\TabSide\\DimRebarsSide.png";
         }
 
         /// <summary>
@@ -185,7 +185,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.SmartAssemblies
                     post += ".png";
 
 
-                    this.TabInnerImage = $"pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\Tabs\\{post}";
+                    TabInnerImage = $"pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\Tabs\\{post}";
                 }
                 catch
                 {
@@ -201,9 +201,9 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.SmartAssemblies
     {
         public RebarDimRulesTabProvider()
         {
-            this.TAG = "DimRebarsRules";
-            this.DisplayName = "Dimensioning Rules";
-            this.TabOutterImage = $"pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\TabSide\\{TAG}Side.png";
+            TAG = "DimRebarsRules";
+            DisplayName = "Dimensioning Rules";
+            TabOutterImage = $"pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\TabSide\\{TAG}Side.png";
         }
 
         /// <summary>
@@ -243,7 +243,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.SmartAssemblies
                     post += ".png";
 
 
-                    this.TabInnerImage = $"pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\Tabs\\{post}";
+                    TabInnerImage = $"pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\Tabs\\{post}";
                 }
                 catch
                 {
@@ -259,9 +259,9 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.SmartAssemblies
     {
         public RebarParallelBarSetsInViewTabProvider()
         {
-            this.TAG = "DimRebarsParallelSet";
-            this.DisplayName = "Parallel Bar Sets";
-            this.TabOutterImage = $"pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\TabSide\\{TAG}Side.png";
+            TAG = "DimRebarsParallelSet";
+            DisplayName = "Parallel Bar Sets";
+            TabOutterImage = $"pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\TabSide\\{TAG}Side.png";
         }
 
         /// <summary>
@@ -285,7 +285,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.SmartAssemblies
                 post += ".png";
 
 
-                this.TabInnerImage = $"pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\Tabs\\{post}";
+                TabInnerImage = $"pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\Tabs\\{post}";
             }
             catch
             {
@@ -297,9 +297,9 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.SmartAssemblies
     {
         public RebarSingleBarInViewTabProvider()
         {
-            this.TAG = "RebarSingle";
-            this.DisplayName = "Put Dimensions for Single Bars";
-            this.TabOutterImage = "pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\TabSide\\DimRebarsSingleSide.png";
+            TAG = "RebarSingle";
+            DisplayName = "Put Dimensions for Single Bars";
+            TabOutterImage = "pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\TabSide\\DimRebarsSingleSide.png";
         }
 
         public void RefreshTabImages(SmartAssembliesSettingsVM settings)
@@ -323,7 +323,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.SmartAssemblies
                 post += ".png";
 
 
-                this.TabInnerImage = $"pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\Tabs\\{post}";
+                TabInnerImage = $"pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\Tabs\\{post}";
             }
             catch
             {
@@ -345,11 +345,11 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.SmartAssemblies
         {
             get
             {
-                return this._tagCategoryItems;
+                return _tagCategoryItems;
             }
             set
             {
-                this._tagCategoryItems = value;
+                _tagCategoryItems = value;
             }
         }
 
@@ -359,7 +359,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.SmartAssemblies
         }
         public TagSettingsVM(Autodesk.Revit.DB.Document doc)
         {
-           this.FillTagCategoryItems(doc);
+           FillTagCategoryItems(doc);
         }
 
 
@@ -369,7 +369,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.SmartAssemblies
         /// </summary>
         private void FillTagCategoryItems(Document doc) 
         {
-            this.TagCategoryItems = new List<TagSettingsPair>();
+            TagCategoryItems = new List<TagSettingsPair>();
 
             TagSettingsPair pairA = new TagSettingsPair();
             TagSettingsPair pairB = new TagSettingsPair();
@@ -388,8 +388,8 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.SmartAssemblies
             pairB.ConfigItem.SetAllTemplates(TagTemplateConfigItem.GetAllTagTemplatesInDocument(doc), doc);
 
 
-            this.TagCategoryItems .Add(pairA);
-            this.TagCategoryItems.Add(pairB);
+            TagCategoryItems.Add(pairA);
+            TagCategoryItems.Add(pairB);
         }
 
         /// <summary>
@@ -433,9 +433,9 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.SmartAssemblies
 
         private Classes.WorkShop.TagTemplateConfigItem _configItem;
 
-        public Classes.WorkShop.CategoryConfigItem Cat { get => this._cat; set => this._cat = value; }
+        public Classes.WorkShop.CategoryConfigItem Cat { get => _cat; set => _cat = value; }
 
-        public Classes.WorkShop.TagTemplateConfigItem ConfigItem { get => this._configItem; set => this._configItem = value; }
+        public Classes.WorkShop.TagTemplateConfigItem ConfigItem { get => _configItem; set => _configItem = value; }
     }
     /// <summary>
     /// Two items are equal only when both position sets match exactly.
@@ -476,13 +476,13 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.SmartAssemblies
 
         public CutSorterConfigItem(WorkshopDrawings.TextNote.PositionType includePositions, WorkshopDrawings.TextNote.PositionType excludePositions)
         {
-            this._includePositions = includePositions;
-            this._excludePositions = excludePositions;
+            _includePositions = includePositions;
+            _excludePositions = excludePositions;
         }
 
-        public PositionType ExcludePositions { get => this._excludePositions; set => this._excludePositions = value; }
+        public PositionType ExcludePositions { get => _excludePositions; set => _excludePositions = value; }
 
-        public PositionType IncludePositions { get => this._includePositions; set => this._includePositions = value; }
+        public PositionType IncludePositions { get => _includePositions; set => _includePositions = value; }
 
         /// <summary>
         /// Admits a position that shares at least one flag with IncludePositions and none with
