@@ -1,4 +1,4 @@
-// Declares the namespace ObvaRen.Revit.FramingExtensions4D.Forms.Windows, which LinkHostObjectLayers imports; none of its types is called yet.
+// Declares the namespace ObvaRen.Revit.FramingExtensions4D.Forms.Windows, which LinkHostObjectLayers imports.
 namespace ObvaRen.Revit.FramingExtensions4D.Forms.Windows
 {
 }
