@@ -108,16 +108,16 @@ namespace ObvaRen.RoofSplit.Menu
                         ToolTip = Localization.GetString("cCreateAllSidePanelsToolTip"),
                     };
 
-                    var allSideRoofs = new Command(typeof(Commands.cCreateAllRoofPanels).FullName, Localization.GetString("cCreateAllRoofPanels"), path, typeof(Commands.cCreateAllRoofPanels).FullName)
+                    var allRoofPanels = new Command(typeof(Commands.cCreateAllRoofPanels).FullName, Localization.GetString("cCreateAllRoofPanels"), path, typeof(Commands.cCreateAllRoofPanels).FullName)
                     {
                         ToolTip = Localization.GetString("cCreateAllRoofPanelsToolTip"),
                     };
 
                     // The pulldown is found again below by the name "cDeleteRoofPanels", so this
                     // literal and the name compared in the loop must stay equal.
-                    var deleteSidePanels = new Autodesk.Revit.UI.PulldownButtonData("cDeleteRoofPanels", Localization.GetString("cDeleteRoofPanels"));
+                    var deleteRoofPanels = new Autodesk.Revit.UI.PulldownButtonData("cDeleteRoofPanels", Localization.GetString("cDeleteRoofPanels"));
                     // A Revit stack holds two or three items; here there are exactly three.
-                    panel.CreatedPanel.AddStackedItems(GetDataFromCreatedMenuItem(allSidePanels), GetDataFromCreatedMenuItem(allSideRoofs), deleteSidePanels);
+                    panel.CreatedPanel.AddStackedItems(GetDataFromCreatedMenuItem(allSidePanels), GetDataFromCreatedMenuItem(allRoofPanels), deleteRoofPanels);
 
                     // The added pulldown is looked up by name because its sub-buttons can only be
                     // added to the created PulldownButton, not to the data object.
@@ -131,18 +131,18 @@ namespace ObvaRen.RoofSplit.Menu
                                 var pulldownButton = item as Autodesk.Revit.UI.PulldownButton;
                                 if (pulldownButton != null)
                                 {
-                                    var menuItemInsertElements = new Command(typeof(Commands.cDeleteAllSidePanels).FullName, Localization.GetString("cDeleteAllSidePanels"), path, typeof(Commands.cDeleteAllSidePanels).FullName)
+                                    var menuItemDeleteAllSidePanels = new Command(typeof(Commands.cDeleteAllSidePanels).FullName, Localization.GetString("cDeleteAllSidePanels"), path, typeof(Commands.cDeleteAllSidePanels).FullName)
                                     {
                                         ToolTip = Localization.GetString("cDeleteAllSidePanelsToolTip"),
                                     };
                                     // Sub-buttons appear in the order they are added: side panels
                                     // first, then roof panels.
-                                    pulldownButton.AddPushButton(GetDataFromCreatedMenuItem(menuItemInsertElements));
-                                    var menuItemInsertElementsPerSheet = new Command(typeof(Commands.cDeleteAllRoofPanels).FullName, Localization.GetString("cDeleteAllRoofPanels"), path, typeof(Commands.cDeleteAllRoofPanels).FullName)
+                                    pulldownButton.AddPushButton(GetDataFromCreatedMenuItem(menuItemDeleteAllSidePanels));
+                                    var menuItemDeleteAllRoofPanels = new Command(typeof(Commands.cDeleteAllRoofPanels).FullName, Localization.GetString("cDeleteAllRoofPanels"), path, typeof(Commands.cDeleteAllRoofPanels).FullName)
                                     {
                                         ToolTip = Localization.GetString("cDeleteAllRoofPanelsToolTip"),
                                     };
-                                    pulldownButton.AddPushButton(GetDataFromCreatedMenuItem(menuItemInsertElementsPerSheet));
+                                    pulldownButton.AddPushButton(GetDataFromCreatedMenuItem(menuItemDeleteAllRoofPanels));
                                 }
                             }
                         }
@@ -153,7 +153,7 @@ namespace ObvaRen.RoofSplit.Menu
                     panel.CreatedPanel.AddSlideOut();
 
                     // last group
-                    var menuItemExport = new Command(
+                    var menuItemAbout = new Command(
                         typeof(Commands.cAbout).FullName,
                         Localization.GetString("cAbout"),
                         path,
@@ -161,23 +161,23 @@ namespace ObvaRen.RoofSplit.Menu
                         Properties.Resources.icon_16x16_about1);
                     // The update caption is built from the package's component count and display
                     // name.
-                    var buttonVisit = new Command(typeof(Commands.commandUpdate).FullName, VersionCheck.GetUpdateFunctionName(CurrentPackage.Package.Components.Count, CurrentPackage.Package.DisplayName), path, typeof(Commands.commandUpdate).FullName, Properties.Resources.RecommendedUpdate);
+                    var menuItemUpdate = new Command(typeof(Commands.commandUpdate).FullName, VersionCheck.GetUpdateFunctionName(CurrentPackage.Package.Components.Count, CurrentPackage.Package.DisplayName), path, typeof(Commands.commandUpdate).FullName, Properties.Resources.RecommendedUpdate);
                     // This third entry uses a fixed name so the loop below can find it and hide
                     // it. It fills the third slot of the stack and runs the same about command.
-                    var menuItemHelp = new Command(
+                    var menuItemHiddenAbout = new Command(
                         "2000C921-786C-455D-ABB4-020B94160FE4",
                         Localization.GetString("cAbout"),
                         path,
                         typeof(Commands.cAbout).FullName);
                     // The about, update and hidden entries share one stack; hiding one leaves the
                     // others in place.
-                    panel.CreatedPanel.AddStackedItems(GetDataFromCreatedMenuItem(menuItemExport), GetDataFromCreatedMenuItem(buttonVisit), GetDataFromCreatedMenuItem(menuItemHelp));
+                    panel.CreatedPanel.AddStackedItems(GetDataFromCreatedMenuItem(menuItemAbout), GetDataFromCreatedMenuItem(menuItemUpdate), GetDataFromCreatedMenuItem(menuItemHiddenAbout));
                     var theItems = panel.CreatedPanel.GetItems();
                     if (theItems != null)
                     {
                         foreach (var item in theItems)
                         {
-                            // This name has to match the fixed name given to menuItemHelp above.
+                            // This name has to match the fixed name given to menuItemHiddenAbout above.
                             if (item != null && item.Name == "2000C921-786C-455D-ABB4-020B94160FE4")
                             {
                                 item.Visible = false;
@@ -447,27 +447,27 @@ namespace ObvaRen.RoofSplit.Menu
         /// images and long description are taken from that button; otherwise they are converted
         /// from the Command's own bitmaps.
         /// </summary>
-        private static Autodesk.Revit.UI.PushButtonData GetDataFromCreatedMenuItem(Command menuItemInsertElements)
+        private static Autodesk.Revit.UI.PushButtonData GetDataFromCreatedMenuItem(Command menuItem)
         {
-            Autodesk.Revit.UI.PushButtonData data = new Autodesk.Revit.UI.PushButtonData(menuItemInsertElements.Name, menuItemInsertElements.Text, menuItemInsertElements.AssemblyPath, menuItemInsertElements.ClassName)
+            Autodesk.Revit.UI.PushButtonData data = new Autodesk.Revit.UI.PushButtonData(menuItem.Name, menuItem.Text, menuItem.AssemblyPath, menuItem.ClassName)
             {
-                ToolTip = menuItemInsertElements.ToolTip,
+                ToolTip = menuItem.ToolTip,
             };
-            if (menuItemInsertElements.CreatedButton != null)
+            if (menuItem.CreatedButton != null)
             {
-                data.Image = menuItemInsertElements.CreatedButton.Image;
-                data.LargeImage = menuItemInsertElements.CreatedButton.LargeImage;
-                data.ToolTipImage = menuItemInsertElements.CreatedButton.ToolTipImage;
-                data.LongDescription = menuItemInsertElements.CreatedButton.LongDescription;
+                data.Image = menuItem.CreatedButton.Image;
+                data.LargeImage = menuItem.CreatedButton.LargeImage;
+                data.ToolTipImage = menuItem.CreatedButton.ToolTipImage;
+                data.LongDescription = menuItem.CreatedButton.LongDescription;
             }
             else
             {
                 // The small image is built from LargeImage, so the same bitmap is used at both
                 // sizes.
-                data.Image = ObvaRen.Utilities.ImageUtils.BitmapToImageSource(menuItemInsertElements.LargeImage);
-                data.LargeImage = ObvaRen.Utilities.ImageUtils.BitmapToImageSource(menuItemInsertElements.LargeImage);
-                data.ToolTipImage = ObvaRen.Utilities.ImageUtils.BitmapToImageSource(menuItemInsertElements.ToolTipImage);
-                data.LongDescription = menuItemInsertElements.LongDescription;
+                data.Image = ObvaRen.Utilities.ImageUtils.BitmapToImageSource(menuItem.LargeImage);
+                data.LargeImage = ObvaRen.Utilities.ImageUtils.BitmapToImageSource(menuItem.LargeImage);
+                data.ToolTipImage = ObvaRen.Utilities.ImageUtils.BitmapToImageSource(menuItem.ToolTipImage);
+                data.LongDescription = menuItem.LongDescription;
             }
 
 #pragma warning disable CS0618 // Type or member is obsolete
