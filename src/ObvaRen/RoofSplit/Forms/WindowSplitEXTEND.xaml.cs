@@ -331,7 +331,7 @@ namespace ObvaRen.RoofSplit.Forms
             miCreateAllSidePanels.SetBinding(MenuItem.WidthProperty, actualWidthBinding);
             miCreateAllSidePanels.Click += cCreateAllSidePanels_Click;
 
-            System.Windows.Controls.MenuItem miiCreateAllRoofPanels = new System.Windows.Controls.MenuItem
+            System.Windows.Controls.MenuItem miCreateAllRoofPanels = new System.Windows.Controls.MenuItem
             {
                 Name = "cCreateAllRoofPanels",
                 ToolTip = new Revit.WPFStyles.Controls.CustomTooltip(Ac.Mui.Localization.GetString("cCreateAllRoofPanels"),
@@ -339,8 +339,8 @@ namespace ObvaRen.RoofSplit.Forms
                 Header = Ac.Mui.Localization.GetString("cCreateAllRoofPanels"),
                 Padding = new Thickness(-20, 3, -45, 3)
             };
-            miiCreateAllRoofPanels.SetBinding(MenuItem.WidthProperty, actualWidthBinding);
-            miiCreateAllRoofPanels.Click += cCreateAllRoofPanels_Click;
+            miCreateAllRoofPanels.SetBinding(MenuItem.WidthProperty, actualWidthBinding);
+            miCreateAllRoofPanels.Click += cCreateAllRoofPanels_Click;
 
             System.Windows.Controls.MenuItem miDeleteAllSidePanels = new System.Windows.Controls.MenuItem
             {
@@ -912,7 +912,7 @@ namespace ObvaRen.RoofSplit.Forms
 
 
         /// <summary>
-        /// Wired to miiCreateAllRoofPanels, which is likewise not added to the list.
+        /// Wired to miCreateAllRoofPanels, which is likewise not added to the list.
         /// </summary>
         public void cCreateAllRoofPanels_Click(object sender, EventArgs e)
         {
