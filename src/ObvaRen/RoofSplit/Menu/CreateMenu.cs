@@ -22,7 +22,7 @@ namespace ObvaRen.RoofSplit.Menu
                        : CurrentPackage.Package.Parameters.GetValue("RibbonTabName");
             // The component definition id becomes the panel id and its display name becomes the
             // panel caption.
-            CreateMenu.CreateRibbon(application, ribbonTabName, CurrentComponent.Component.Definition.Id, CurrentComponent.Component.DisplayName);
+            CreateRibbon(application, ribbonTabName, CurrentComponent.Component.Definition.Id, CurrentComponent.Component.DisplayName);
         }
 
         /// <summary>
@@ -438,8 +438,6 @@ namespace ObvaRen.RoofSplit.Menu
                     // ignore
                 }
             }
-
-            return;
         }
 
         /// <summary>

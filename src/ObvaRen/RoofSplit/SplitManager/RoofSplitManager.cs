@@ -769,8 +769,7 @@ namespace ObvaRen.RoofSplit.SplitManager
         /// </summary>
         private RoofSide PickSide()
         {
-            var pick = PickPointOnSide(ObjectType.Face, "promptPickRoofSide");
-            return pick?.Item1;
+            return PickPointOnSide(ObjectType.Face, "promptPickRoofSide")?.Item1;
         }
 
         private Tuple<RoofSide, XYZ> PickPointOnSide()
