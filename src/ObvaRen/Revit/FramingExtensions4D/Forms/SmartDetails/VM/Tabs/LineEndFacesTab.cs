@@ -21,8 +21,6 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.SmartDetails.VM.Tabs
             // these strings unique.
             TAG = "LineEndFacesTab";
 
-            System.Drawing.Bitmap tempImage = null;
-
             // The pack URI reads the image from resources compiled into this assembly. The
             // assembly name and folder path must match the project layout exactly, or the image
             // will not resolve.

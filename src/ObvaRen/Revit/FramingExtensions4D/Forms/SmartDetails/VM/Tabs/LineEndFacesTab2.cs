@@ -23,8 +23,6 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.SmartDetails.VM.Tabs
             // the fallback, followed by the number. Example: "Detail Priority 2".
             DisplayName = Ac.Mui.Localization.GetString("labelDetailPriority", "Detail Priority") + " 2";
 
-            System.Drawing.Bitmap tempImage = null;
-
             // The file name goes through the localizer, so each language needs its own bundled
             // copy of the image under this folder.
             TabInnerImage = "pack://application:,,," + @"/ObvaRen.Revit.FramingExtensions4D;component\Forms\SmartDetails\Resources\Images\Tabs\" +

@@ -22,8 +22,6 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.SmartDetails.VM.Tabs
             // none is found, plus " 3". Example: "Detail Priority 3".
             DisplayName = Ac.Mui.Localization.GetString("labelDetailPriority", "Detail Priority") + " 3";
 
-            System.Drawing.Bitmap tempImage = null;
-
             // Pack URI into this assembly's embedded resources. The localized variant of the file
             // name must exist in this folder for the current language.
             TabInnerImage = "pack://application:,,," + @"/ObvaRen.Revit.FramingExtensions4D;component\Forms\SmartDetails\Resources\Images\Tabs\" +

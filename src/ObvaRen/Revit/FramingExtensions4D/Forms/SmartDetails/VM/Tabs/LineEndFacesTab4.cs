@@ -23,8 +23,6 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.SmartDetails.VM.Tabs
             // fallback, followed by " 4". Example: "Detail Priority 4".
             DisplayName = Ac.Mui.Localization.GetString("labelDetailPriority", "Detail Priority") + " 4";
 
-            System.Drawing.Bitmap tempImage = null;
-
             // The image resolves from this assembly's resources. Renaming the assembly or moving
             // the folder breaks this path for every language.
             TabInnerImage = "pack://application:,,," + @"/ObvaRen.Revit.FramingExtensions4D;component\Forms\SmartDetails\Resources\Images\Tabs\" +

@@ -22,8 +22,6 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.SmartDetails.VM.Tabs
             // fallback, plus " 2". Example: "Detail Priority 2".
             DisplayName = Ac.Mui.Localization.GetString("labelDetailPriority", "Detail Priority") + " 2";
 
-            System.Drawing.Bitmap tempImage = null;
-
             // Resolves from this assembly's resources. The localizer chooses the file name per
             // language, and that file must be bundled under this path.
             TabInnerImage = "pack://application:,,," + @"/ObvaRen.Revit.FramingExtensions4D;component\Forms\SmartDetails\Resources\Images\Tabs\" +

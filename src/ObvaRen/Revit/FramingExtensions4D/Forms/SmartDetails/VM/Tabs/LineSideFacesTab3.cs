@@ -23,8 +23,6 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.SmartDetails.VM.Tabs
             // fallback, followed by " 3". Example: "Detail Priority 3".
             DisplayName = Ac.Mui.Localization.GetString("labelDetailPriority", "Detail Priority") + " 3";
 
-            System.Drawing.Bitmap tempImage = null;
-
             // Pack URI into this assembly. The path depends on the assembly name and folder, and
             // the localized image file must exist for each language.
             TabInnerImage = "pack://application:,,," + @"/ObvaRen.Revit.FramingExtensions4D;component\Forms\SmartDetails\Resources\Images\Tabs\" +

@@ -21,8 +21,6 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.SmartDetails.VM.Tabs
             // this string as their prefix, so keep the two in step.
             TAG = "LineSideFacesTab";
 
-            System.Drawing.Bitmap tempImage = null;
-
             // Pack URI to the side-faces illustration in this assembly. Each language needs the
             // localized file name present in this folder.
             TabInnerImage = "pack://application:,,," + @"/ObvaRen.Revit.FramingExtensions4D;component\Forms\SmartDetails\Resources\Images\Tabs\" +

@@ -21,8 +21,6 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.SmartDetails.VM.Tabs
             // stay distinct.
             TAG = "LineVerticalSideFacesTab";
 
-            System.Drawing.Bitmap tempImage = null;
-
             // Pack URI to the bundled vertical-side-faces illustration. The localizer picks the
             // language-specific file name, so each language needs its image in this folder.
             TabInnerImage = "pack://application:,,," + @"/ObvaRen.Revit.FramingExtensions4D;component\Forms\SmartDetails\Resources\Images\Tabs\" +

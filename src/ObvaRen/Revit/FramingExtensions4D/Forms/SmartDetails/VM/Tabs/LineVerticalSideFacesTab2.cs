@@ -23,8 +23,6 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.SmartDetails.VM.Tabs
             // fallback, plus " 2". Example: "Detail Priority 2".
             DisplayName = Ac.Mui.Localization.GetString("labelDetailPriority", "Detail Priority") + " 2";
 
-            System.Drawing.Bitmap tempImage = null;
-
             // Loads from this assembly's compiled resources. The path depends on the assembly name
             // and folder, and the localized file must exist for the current language.
             TabInnerImage = "pack://application:,,," + @"/ObvaRen.Revit.FramingExtensions4D;component\Forms\SmartDetails\Resources\Images\Tabs\" +

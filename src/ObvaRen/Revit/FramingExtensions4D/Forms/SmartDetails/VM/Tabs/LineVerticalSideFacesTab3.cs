@@ -23,8 +23,6 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.SmartDetails.VM.Tabs
             // Priority", followed by " 3". Example: "Detail Priority 3".
             DisplayName = Ac.Mui.Localization.GetString("labelDetailPriority", "Detail Priority") + " 3";
 
-            System.Drawing.Bitmap tempImage = null;
-
             // The pack URI resolves inside this assembly. The localizer may change the file name
             // per language, so every variant must be bundled here.
             TabInnerImage = "pack://application:,,," + @"/ObvaRen.Revit.FramingExtensions4D;component\Forms\SmartDetails\Resources\Images\Tabs\" +

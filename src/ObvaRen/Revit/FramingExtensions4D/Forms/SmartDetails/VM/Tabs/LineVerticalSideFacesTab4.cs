@@ -23,8 +23,6 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.SmartDetails.VM.Tabs
             // missing, plus " 4". Example: "Detail Priority 4".
             DisplayName = Ac.Mui.Localization.GetString("labelDetailPriority", "Detail Priority") + " 4";
 
-            System.Drawing.Bitmap tempImage = null;
-
             // Reads the localized vertical-side-faces image from this assembly's embedded
             // resources. Moving the folder or renaming the assembly breaks it.
             TabInnerImage = "pack://application:,,," + @"/ObvaRen.Revit.FramingExtensions4D;component\Forms\SmartDetails\Resources\Images\Tabs\" +
