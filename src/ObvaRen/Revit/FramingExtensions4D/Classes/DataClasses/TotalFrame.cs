@@ -10,6 +10,7 @@ using ObvaRen.Revit.FramingExtensions4D.Classes.DataClasses.Opening;
 using ObvaRen.Revit.FramingExtensions4D.Classes.DataClasses.Profile;
 using ObvaRen.Revit.FramingExtensions4D.Classes.Framing;
 using ObvaRen.Revit.FramingExtensions4D.Classes.Framing.Bracing.BraceGroups;
+using ObvaRen.Utilities;
 
 namespace ObvaRen.Revit.FramingExtensions4D.Classes.DataClasses
 {
@@ -133,7 +134,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Classes.DataClasses
 
         private bool IsRotateBySlope(ProfileSegment segment)
         {
-            return segment != null && Math.Abs(segment.FrameSlope - CommonWallFrameInfo.FrameHostSlope) < 1e-9;
+            return segment != null && Math.Abs(segment.FrameSlope - CommonWallFrameInfo.FrameHostSlope) < DoubleUtilities.Tolerance;
         }
 
         private static Schema CreateSchema()
