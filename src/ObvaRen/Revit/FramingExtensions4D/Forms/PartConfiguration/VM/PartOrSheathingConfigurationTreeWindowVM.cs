@@ -202,16 +202,16 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
             #endregion
 
             string partCaption = Ac.Mui.Localization.GetString("globalCaptionPartDimensions");
-            var nodeSheathingDimesnions = new TreeViewNodeProvider(partCaption,
+            var nodeSheathingDimensions = new TreeViewNodeProvider(partCaption,
                 new ObservableCollectionEx<ITreeViewTabProvider>()
                 {
                     sheathingDimensionsTab1,
                 }, "SheatingDimensions");
 
             // The base path ends in a separator, so the file name can be appended directly.
-            nodeSheathingDimesnions.ImageResourceName = TreeImagesBasePathPartConf + "SheathingDimensionsTree.png";
-            nodeSheathingDimesnions.Data = sas.SheatingDimensionSettings;
-            TreeNodes.Add(nodeSheathingDimesnions);
+            nodeSheathingDimensions.ImageResourceName = TreeImagesBasePathPartConf + "SheathingDimensionsTree.png";
+            nodeSheathingDimensions.Data = sas.SheatingDimensionSettings;
+            TreeNodes.Add(nodeSheathingDimensions);
 
             #endregion
 
@@ -312,25 +312,25 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
 
             #region Tabs
 
-            var singleLayer1 = new GenericMouseMoveChangeImageTabProviderBase(
+            var singleLayerOpening = new GenericMouseMoveChangeImageTabProviderBase(
                 "AdditionalOpeningOffsetTabTabSingleLayer",
                 ObvaRen.Revit.FramingExtensions4D.Classes.Utils.FramingLocalizationUtils.GetString("globalCaptionOpening",""),
                 "pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\PartConfiguration\\Resources\\NonSheathingParts\\Images\\Tabs\\Opening\\",
                 "Sheathing_OpeningTree_Tab1");
-            singleLayer1.Data = sas.AdditionalOpeningOffsets;
+            singleLayerOpening.Data = sas.AdditionalOpeningOffsets;
 
             #endregion
 
             string additionalOpeningOffsetCaption = Ac.Mui.Localization.GetString("globalCaptionOpening");
-            var nodeLConnection = new
+            var nodeOpening = new
                 TreeViewNodeProvider(
                     additionalOpeningOffsetCaption, new ObservableCollectionEx<ITreeViewTabProvider>()
                     {
-                        singleLayer1,
+                        singleLayerOpening,
                     }, "Opening");
-            nodeLConnection.ImageResourceName = TreeImagesBasePathPartConf + "OpeningTree.png";
-            nodeLConnection.Data = sas.AdditionalOpeningOffsets;
-            TreeNodes.Add(nodeLConnection);
+            nodeOpening.ImageResourceName = TreeImagesBasePathPartConf + "OpeningTree.png";
+            nodeOpening.Data = sas.AdditionalOpeningOffsets;
+            TreeNodes.Add(nodeOpening);
 
             #endregion
 
@@ -341,37 +341,37 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
             // The L and V outer and inner tabs share the provider key
             // "PartConnectionSettingsTabSingleLayer". They differ only by caption, image folder
             // and image prefix.
-            var singleLayer = new GenericMouseMoveChangeImageTabProviderBase(
+            var singleLayerL1 = new GenericMouseMoveChangeImageTabProviderBase(
                 "PartConnectionSettingsTabSingleLayer", Ac.Mui.Localization.GetString("globalCaptionOuterCorner"),
                 "pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\PartConfiguration\\Resources\\NonSheathingParts\\Images\\Tabs\\L\\Outer-Corner-Inner-Sheating\\",
                 "LConnectionTree_Tab1");
-            singleLayer.Data = sas.LConnectionSettings.OuterCorner;
+            singleLayerL1.Data = sas.LConnectionSettings.OuterCorner;
 
-            var singleLayer2 = new GenericMouseMoveChangeImageTabProviderBase(
+            var singleLayerL2 = new GenericMouseMoveChangeImageTabProviderBase(
                 "PartConnectionSettingsTabSingleLayer",
                 Ac.Mui.Localization.GetString("globalCaptionInnerInnerCorner"),
                 "pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\PartConfiguration\\Resources\\NonSheathingParts\\Images\\Tabs\\L\\Inner-Corner-Inner-Sheating\\",
                 "LConnectionTree_Tab2");
-            singleLayer2.Data = sas.LConnectionSettings.InnerCorner;
+            singleLayerL2.Data = sas.LConnectionSettings.InnerCorner;
 
             #endregion
 
-            string lObjConnectionCaption = Ac.Mui.Localization.GetString("globalCaptionLConnection");
+            string lConnectionCaption = Ac.Mui.Localization.GetString("globalCaptionLConnection");
             // Tabs are listed inner corner first, even though the outer corner tab is built first.
-            var nodeLConnection2 = new
+            var nodeLConnection = new
                 TreeViewNodeProvider(
-                    lObjConnectionCaption, new ObservableCollectionEx<ITreeViewTabProvider>()
+                    lConnectionCaption, new ObservableCollectionEx<ITreeViewTabProvider>()
                     {
-                        singleLayer2, singleLayer,
+                        singleLayerL2, singleLayerL1,
                     }, "LOutterCornerInner");
 
-            nodeLConnection2.ImageResourceName = TreeImagesBasePathPartConf + "LConnectionTree.png";
-            nodeLConnection2.Data = sas.LConnectionSettings;
+            nodeLConnection.ImageResourceName = TreeImagesBasePathPartConf + "LConnectionTree.png";
+            nodeLConnection.Data = sas.LConnectionSettings;
             // L, V and T connection nodes follow isVisibleTreeOrTab. The free-end node below is
             // always visible.
-            nodeLConnection2.IsVisible = isVisibleTreeOrTab;
+            nodeLConnection.IsVisible = isVisibleTreeOrTab;
 
-            TreeNodes.Add(nodeLConnection2);
+            TreeNodes.Add(nodeLConnection);
 
             #endregion
 
@@ -491,20 +491,20 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
             singleLayerCnc1.DisplayName = Ac.Mui.Localization.GetString("globalCaptionPartCncNailing");
             singleLayerCnc1.Data = sas.CncNailingSettings;
 
-            string sheathSettlingCaption = Ac.Mui.Localization.GetString("globalCaptionPartCncNailing");
-            var nodeSheathingSettling = new TreeViewNodeProvider(sheathSettlingCaption,
+            string cncNailingCaption = Ac.Mui.Localization.GetString("globalCaptionPartCncNailing");
+            var nodeCncNailing = new TreeViewNodeProvider(cncNailingCaption,
                 new ObservableCollectionEx<ITreeViewTabProvider>()
                 {
                     singleLayerCnc1,
                 }, "SheathingCncNailing");
 
-            nodeSheathingSettling.ImageResourceName = TreeImagesBasePathPartConf + "SheathingLayoutTree.png";
-            nodeSheathingSettling.Data =
+            nodeCncNailing.ImageResourceName = TreeImagesBasePathPartConf + "SheathingLayoutTree.png";
+            nodeCncNailing.Data =
                 sas.SheatingLayoutSettings;
             // The CNC node reads OPEN_ALL_TREE directly, not isVisibleTreeOrTab. It is hidden
             // whenever that flag is off, whatever the host type.
-            nodeSheathingSettling.IsVisible = GLOBAL_SETTINGS.OPEN_ALL_TREE;
-            TreeNodes.Add(nodeSheathingSettling);
+            nodeCncNailing.IsVisible = GLOBAL_SETTINGS.OPEN_ALL_TREE;
+            TreeNodes.Add(nodeCncNailing);
 
             #endregion
         }
@@ -536,7 +536,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
 
             #endregion
             string sheathingDimCaption = Ac.Mui.Localization.GetString("globalCaptionSheatingDimensions");
-            var nodeSheathingDimesnions = new TreeViewNodeProvider(sheathingDimCaption,
+            var nodeSheathingDimensions = new TreeViewNodeProvider(sheathingDimCaption,
                 new ObservableCollectionEx<ITreeViewTabProvider>()
                 {
                     sheathingDimensionsTab1,
@@ -544,9 +544,9 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
 
             // Node icons come from the sheathing image root. The part branch uses the
             // NonSheathingParts root instead.
-            nodeSheathingDimesnions.ImageResourceName = TreeImagesBasePathSheathingConf + "SheathingDimensionsTree.png";
-            nodeSheathingDimesnions.Data = sas.SheatingDimensionSettings;
-            TreeNodes.Add(nodeSheathingDimesnions);
+            nodeSheathingDimensions.ImageResourceName = TreeImagesBasePathSheathingConf + "SheathingDimensionsTree.png";
+            nodeSheathingDimensions.Data = sas.SheatingDimensionSettings;
+            TreeNodes.Add(nodeSheathingDimensions);
 
             #endregion
 
@@ -628,23 +628,23 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
 
             #region Tabs
 
-            var singleLayerInner1 = new AdditionalOpeningOffsetInnerTabProvider();
-            singleLayerInner1.Data = sas.AdditionalOpeningOffsets.InnerSheathing;
+            var singleLayerOpeningInner = new AdditionalOpeningOffsetInnerTabProvider();
+            singleLayerOpeningInner.Data = sas.AdditionalOpeningOffsets.InnerSheathing;
 
-            var singleLayerOuter1 = new AdditionalOpeningOffsetOutterTabProvider();
-            singleLayerOuter1.Data = sas.AdditionalOpeningOffsets.OuterSheathing;
+            var singleLayerOpeningOuter = new AdditionalOpeningOffsetOutterTabProvider();
+            singleLayerOpeningOuter.Data = sas.AdditionalOpeningOffsets.OuterSheathing;
 
             #endregion
             string additionalOpeningOffsetCaption = Ac.Mui.Localization.GetString("globalCaptionOpening");
-            var nodeLConnection = new
+            var nodeOpening = new
                 TreeViewNodeProvider(
                     additionalOpeningOffsetCaption, new ObservableCollectionEx<ITreeViewTabProvider>()
                     {
-                        singleLayerInner1, singleLayerOuter1,
+                        singleLayerOpeningInner, singleLayerOpeningOuter,
                     }, "Opening");
-            nodeLConnection.ImageResourceName = TreeImagesBasePathSheathingConf + "OpeningTree.png";
-            nodeLConnection.Data = sas.AdditionalOpeningOffsets;
-            TreeNodes.Add(nodeLConnection);
+            nodeOpening.ImageResourceName = TreeImagesBasePathSheathingConf + "OpeningTree.png";
+            nodeOpening.Data = sas.AdditionalOpeningOffsets;
+            TreeNodes.Add(nodeOpening);
 
             #endregion
 
@@ -652,34 +652,34 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
 
             #region Tabs
 
-            var singleLayerLOO = new LOutterCornerInnerTabProvider();
-            singleLayerLOO.Data = sas.LConnectionSettings.OuterCornerInnerSheatingSettings;
-            var singleLayerLOOO = new LOuterCornerOuterTabProvider();
-            singleLayerLOOO.Data = sas.LConnectionSettings.OuterCornerOuterSheatingSettings;
+            var singleLayerLOI = new LOutterCornerInnerTabProvider();
+            singleLayerLOI.Data = sas.LConnectionSettings.OuterCornerInnerSheatingSettings;
+            var singleLayerLOO = new LOuterCornerOuterTabProvider();
+            singleLayerLOO.Data = sas.LConnectionSettings.OuterCornerOuterSheatingSettings;
 
             var singleLayerLIO = new LInnerCornerOuterTabProvider();
             singleLayerLIO.Data = sas.LConnectionSettings.InnerCornerOuterSheatingSettings;
             var singleLayerLII = new LInnerCornerInnerTabProvider();
             singleLayerLII.Data = sas.LConnectionSettings.InnerCornerInnerSheatingSettings;
             // This T-connection tab is created here but added only to the T node further down.
-            var singleLayerLTC = new ConnectionTabProvider();
-            singleLayerLTC.Data = sas.TConnectionSettings.Settings;
+            var singleLayerT = new ConnectionTabProvider();
+            singleLayerT.Data = sas.TConnectionSettings.Settings;
 
             #endregion
-            string lObjConnectionCaption = Ac.Mui.Localization.GetString("globalCaptionLConnection");
+            string lConnectionCaption = Ac.Mui.Localization.GetString("globalCaptionLConnection");
             // Tab order is outer-inner, inner-inner, outer-outer, inner-outer, which differs from
             // the order of creation.
-            var nodeLConnection2 = new
+            var nodeLConnection = new
                 TreeViewNodeProvider(
-                    lObjConnectionCaption, new ObservableCollectionEx<ITreeViewTabProvider>()
+                    lConnectionCaption, new ObservableCollectionEx<ITreeViewTabProvider>()
                     {
-                        singleLayerLOO, singleLayerLII, singleLayerLOOO, singleLayerLIO,
+                        singleLayerLOI, singleLayerLII, singleLayerLOO, singleLayerLIO,
                     }, "LOutterCornerInner");
 
-            nodeLConnection2.ImageResourceName = TreeImagesBasePathSheathingConf + "LConnectionTree.png";
-            nodeLConnection2.Data = sas.LConnectionSettings;
-            nodeLConnection2.IsVisible = isVisibleTreeOrTab;
-            TreeNodes.Add(nodeLConnection2);
+            nodeLConnection.ImageResourceName = TreeImagesBasePathSheathingConf + "LConnectionTree.png";
+            nodeLConnection.Data = sas.LConnectionSettings;
+            nodeLConnection.IsVisible = isVisibleTreeOrTab;
+            TreeNodes.Add(nodeLConnection);
 
             #endregion
 
@@ -687,17 +687,17 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
 
             #region Tabs
 
-            var singleLayerVOO = new GenericMouseMoveChangeImageTabProviderBase(
+            var singleLayerVOI = new GenericMouseMoveChangeImageTabProviderBase(
                 "PartConnectionSettingsTab", Ac.Mui.Localization.GetString("globalCaptionOuterInnerSheating"),
                 "pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\PartConfiguration\\Resources\\Images\\Tabs\\V\\Outer-Corner-Inner-Sheating\\",
                 "LConnectionTree_Tab1");
-            singleLayerVOO.Data = sas.VConnectionSettings.OuterCornerInnerSheatingSettings;
+            singleLayerVOI.Data = sas.VConnectionSettings.OuterCornerInnerSheatingSettings;
 
-            var singleLayerVOuterOuter = new GenericMouseMoveChangeImageTabProviderBase(
+            var singleLayerVOO = new GenericMouseMoveChangeImageTabProviderBase(
                 "PartConnectionSettingsTab", Ac.Mui.Localization.GetString("globalCaptionOuterOutterSheating"),
                 "pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\PartConfiguration\\Resources\\Images\\Tabs\\V\\Outer-Corner-Outer-Sheating\\",
                 "LConnectionTree_Tab3");
-            singleLayerVOuterOuter.Data = sas.VConnectionSettings.OuterCornerOuterSheatingSettings;
+            singleLayerVOO.Data = sas.VConnectionSettings.OuterCornerOuterSheatingSettings;
 
             var singleLayerVIO = new GenericMouseMoveChangeImageTabProviderBase(
                 "PartConnectionSettingsTab", Ac.Mui.Localization.GetString("globalCaptionInnerOuterSheating"),
@@ -715,7 +715,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
             var nodeVConnection = new
                 TreeViewNodeProvider(vConnectionCaption, new ObservableCollectionEx<ITreeViewTabProvider>()
                 {
-                    singleLayerVOO, singleLayerVII, singleLayerVOuterOuter, singleLayerVIO
+                    singleLayerVOI, singleLayerVII, singleLayerVOO, singleLayerVIO
                 }, "LOutterCornerInner");
 
             nodeVConnection.ImageResourceName = TreeImagesBasePathSheathingConf + "VConnectionTree.png";
@@ -732,26 +732,26 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
 
             // Only the two start/end tabs depend on isVisibleTreeOrTab. The free-end start and end
             // tabs are always shown.
-            var singleLayerFOO = new FreeStartEndInner();
-            singleLayerFOO.Data = sas.FreeEndConnectionSettings.StartEndConnectionInnerSheatingSettings;
-            singleLayerFOO.IsVisible = isVisibleTreeOrTab;
+            var singleLayerStartEndInner = new FreeStartEndInner();
+            singleLayerStartEndInner.Data = sas.FreeEndConnectionSettings.StartEndConnectionInnerSheatingSettings;
+            singleLayerStartEndInner.IsVisible = isVisibleTreeOrTab;
 
-            var singleLayerFII = new FreeStartEndOuter();
-            singleLayerFII.Data = sas.FreeEndConnectionSettings.StartEndConnectionOuterSheatingSettings;
-            singleLayerFII.IsVisible = isVisibleTreeOrTab;
+            var singleLayerStartEndOuter = new FreeStartEndOuter();
+            singleLayerStartEndOuter.Data = sas.FreeEndConnectionSettings.StartEndConnectionOuterSheatingSettings;
+            singleLayerStartEndOuter.IsVisible = isVisibleTreeOrTab;
 
 
-            var singleLayerFC = new FreeEndStartTabProvider();
-            singleLayerFC.Data = sas.FreeEndConnectionSettings.FreeEndConnectionSheatingSettings;
+            var singleLayerFreeEndStart = new FreeEndStartTabProvider();
+            singleLayerFreeEndStart.Data = sas.FreeEndConnectionSettings.FreeEndConnectionSheatingSettings;
 
-            var singleLayerFECI = new FreeEndEndTabProvider();
-            singleLayerFECI.Data = sas.FreeEndConnectionSettings.FreeEndEndConnectionSheatingSettings;
+            var singleLayerFreeEndEnd = new FreeEndEndTabProvider();
+            singleLayerFreeEndEnd.Data = sas.FreeEndConnectionSettings.FreeEndEndConnectionSheatingSettings;
             #endregion
             string endConnCaption = Ac.Mui.Localization.GetString("globalCaptionFreeEndConnection");
             var nodeFreeEnd = new
                 TreeViewNodeProvider(endConnCaption, new ObservableCollectionEx<ITreeViewTabProvider>()
                 {
-                    singleLayerFOO, singleLayerFII, singleLayerFC, singleLayerFECI
+                    singleLayerStartEndInner, singleLayerStartEndOuter, singleLayerFreeEndStart, singleLayerFreeEndEnd
                 }, "FConnection");
 
             nodeFreeEnd.ImageResourceName = TreeImagesBasePathSheathingConf + "EndConnectionTree.png";
@@ -766,7 +766,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
             var nodeTConnection = new
                 TreeViewNodeProvider(tConnCaption, new ObservableCollectionEx<ITreeViewTabProvider>()
                 {
-                    singleLayerLTC,
+                    singleLayerT,
                 }, "TConnection");
 
             nodeTConnection.ImageResourceName = TreeImagesBasePathSheathingConf + "TConnectionTree.png";
@@ -782,18 +782,18 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
             var singleLayerCnc1 = new CncNailingTab();
             singleLayerCnc1.Data = sas.CncNailingSettings;
 
-            string sheathingSettlingCaption = Ac.Mui.Localization.GetString("globalCaptionSheathingCncNailing");
-            var nodeSheathingSettling = new TreeViewNodeProvider(sheathingSettlingCaption,
+            string cncNailingCaption = Ac.Mui.Localization.GetString("globalCaptionSheathingCncNailing");
+            var nodeCncNailing = new TreeViewNodeProvider(cncNailingCaption,
                 new ObservableCollectionEx<ITreeViewTabProvider>()
                 {
                     singleLayerCnc1,
                 }, "SheathingCncNailing");
 
-            nodeSheathingSettling.ImageResourceName = TreeImagesBasePathSheathingConf + "SheathingLayoutTree.png";
-            nodeSheathingSettling.Data = sas.SheatingLayoutSettings;
+            nodeCncNailing.ImageResourceName = TreeImagesBasePathSheathingConf + "SheathingLayoutTree.png";
+            nodeCncNailing.Data = sas.SheatingLayoutSettings;
             // As in the part branch, CNC nailing visibility follows OPEN_ALL_TREE directly.
-            nodeSheathingSettling.IsVisible = GLOBAL_SETTINGS.OPEN_ALL_TREE;
-            TreeNodes.Add(nodeSheathingSettling);
+            nodeCncNailing.IsVisible = GLOBAL_SETTINGS.OPEN_ALL_TREE;
+            TreeNodes.Add(nodeCncNailing);
 
             #endregion
         }
