@@ -221,7 +221,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
 
             var singleLayerTab1 = new
                 GenericMouseMoveChangeImageTabProviderBase("SheathingLayoutTabSingleLayer",
-                    ObvaRen.Revit.FramingExtensions4D.Classes.Utils.FramingLocalizationUtils.GetString("globalCaptionPartLayout",""),
+                    FramingLocalizationUtils.GetString("globalCaptionPartLayout",""),
                     "pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\PartConfiguration\\Resources\\NonSheathingParts\\Images\\Tabs\\SheathingLayout\\",
                     "Sheathing_LayoutTree_Tab1");
             singleLayerTab1.Data = sas.SheatingLayoutSettings;
@@ -260,7 +260,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
             // images as the layout node. Edits in one show in the other.
             var divisionSingleLayer = new GenericMouseMoveChangeImageTabProviderBase(
                 "DivisionProfileSingleLayerTab",
-                ObvaRen.Revit.FramingExtensions4D.Classes.Utils.FramingLocalizationUtils.GetString("globalCaptionPartLayout", ""),
+                FramingLocalizationUtils.GetString("globalCaptionPartLayout", ""),
                 "pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\PartConfiguration\\Resources\\NonSheathingParts\\Images\\Tabs\\SheathingLayout\\",
                 "Sheathing_LayoutTree_Tab1");
 
@@ -287,7 +287,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
 
             var sheatingMarkTab1 = new GenericMouseMoveChangeImageTabProviderBase(
                 "SheatingMarkTabSingleLayer",
-                ObvaRen.Revit.FramingExtensions4D.Classes.Utils.FramingLocalizationUtils.GetString("globalCaptionSheathingMark",""),
+                FramingLocalizationUtils.GetString("globalCaptionSheathingMark",""),
                 "pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\PartConfiguration\\Resources\\NonSheathingParts\\Images\\Tabs\\Mark\\",
                 "Sheathing_MarkTree_Tab1");
             sheatingMarkTab1.Data = sas.SheatingMarkSettings;
@@ -314,7 +314,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
 
             var singleLayerOpening = new GenericMouseMoveChangeImageTabProviderBase(
                 "AdditionalOpeningOffsetTabTabSingleLayer",
-                ObvaRen.Revit.FramingExtensions4D.Classes.Utils.FramingLocalizationUtils.GetString("globalCaptionOpening",""),
+                FramingLocalizationUtils.GetString("globalCaptionOpening",""),
                 "pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\PartConfiguration\\Resources\\NonSheathingParts\\Images\\Tabs\\Opening\\",
                 "Sheathing_OpeningTree_Tab1");
             singleLayerOpening.Data = sas.AdditionalOpeningOffsets;
@@ -427,7 +427,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
 
             var singleLayerF3 = new GenericMouseMoveChangeImageTabProviderBase(
                 "PartConnectionSingleSettingsTabSingleLayer",
-                ObvaRen.Revit.FramingExtensions4D.Classes.Utils.FramingLocalizationUtils.GetString("globalCaptionFreeEndStart",""),
+                FramingLocalizationUtils.GetString("globalCaptionFreeEndStart",""),
                 "pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\\Forms\\PartConfiguration\\Resources\\NonSheathingParts\\Images\\Tabs\\EndConnection\\Free-End-Outer-Inner\\",
                 "EndConnectionTree_Tab3");
 
