@@ -189,8 +189,8 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
 
             #region Tabs
 
-            // The tab image folder always points at the wood-wall Images tree. Only the node icons
-            // vary with host type and steel tool.
+            // The tab image path names the wood-wall Images tree; the tab swaps that root for the
+            // one of the host type and steel tool when it builds its pictures.
             var sheathingDimensionsTab1 = new
                 GenericMouseMoveChangeImageTabProviderBase("SheathingDimensionsTree_Tab1",
                     Ac.Mui.Localization.GetString("globalCaptionPartDimensions"),

@@ -1,7 +1,7 @@
 namespace ObvaRen.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.F
 {
     /// <summary>
-    /// FreeEndEndTabProvider provides the tab for configuring start end with outer inner sheathing.
+    /// FreeEndEndTabProvider provides the tab for configuring the free end end connection with outer inner sheathing.
     /// </summary>
     public class FreeEndEndTabProvider : MouseMoveChangeImageTabBase
     {

@@ -1,7 +1,7 @@
 namespace ObvaRen.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.L
 {
     /// <summary>
-    /// A class responsible for providing tabs for an LInnerCornerInned configuration tree.
+    /// A class responsible for providing tabs for an LInnerCornerInner configuration tree.
     /// </summary>
     public class LInnerCornerInnerTabProvider : MouseMoveChangeImageTabBase
     {
