@@ -78,12 +78,12 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.SpliSingl
                 {
                     // If reading the stored direction fails for any reason, the catch swallows the
                     // error and the current direction is kept.
-                    var vsSettings = ApplicationData.DeserializeXml(typeof(SplitSingleVM), "SplitSingleWindowDataSettings.xml") as SplitSingleVM;
-                    if (vsSettings is object)
+                    var savedSettings = ApplicationData.DeserializeXml(typeof(SplitSingleVM), "SplitSingleWindowDataSettings.xml") as SplitSingleVM;
+                    if (savedSettings is object)
                     {
                         // This goes through the property setter, so the loaded value also replaces
                         // LastPickedHorizontalSheatingPlacementDirection.
-                        HorizontalSheatingPlacementDirection = vsSettings.HorizontalSheatingPlacementDirection;
+                        HorizontalSheatingPlacementDirection = savedSettings.HorizontalSheatingPlacementDirection;
                     }
                 }
                 catch
@@ -144,10 +144,10 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.SpliSingl
                 // The field is cleared first, so a later ShowSpliPartForm can open a new window
                 // even if the key press below throws.
                 modelessSplitForm = null;
-                InputSimulator Simu = new InputSimulator();
+                InputSimulator inputSimulator = new InputSimulator();
                 // A simulated Esc key press is sent when the window closes, and any error from
                 // sending it is ignored.
-                Simu.Keyboard.KeyPress(VirtualKeyCode.ESCAPE);
+                inputSimulator.Keyboard.KeyPress(VirtualKeyCode.ESCAPE);
                 // The chosen direction is saved where ShowSpliPartForm reads it back next time.
                 ApplicationData.SerializeXml(this, System.IO.Path.Combine(ApplicationData.GetApplicationDataAndToolFolder(ApplicationData.ToolFolderName, true), "SplitSingleWindowDataSettings.xml"));
             }

@@ -65,24 +65,24 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs
         /// <returns>Returns the base image path for the tab.</returns>
         private string GetBaseImagePath()
         {
-            string baseImagePath = @"pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\Forms\PartConfiguration\Resources\Images";
+            string defaultImagesRoot = @"pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\Forms\PartConfiguration\Resources\Images";
 
             // Only the part of the path that exactly matches the default root string is swapped.
             // If BaseImagePath does not start with that root, Replace leaves it unchanged.
             if (BaseImagePath.Contains("NonSheathingParts"))
             {
-                baseImagePath = @"pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\Forms\PartConfiguration\Resources\NonSheathingParts\Images";
+                defaultImagesRoot = @"pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\Forms\PartConfiguration\Resources\NonSheathingParts\Images";
                 // A frame host type selects the floor image sets, and steel or wood selects
                 // between them.
                 if (GLOBAL_STATE.FRAME_HOST_TYPE != GLOBAL_STATE.FRAME_HOST_TYPES.None)
                 {
                     if (GLOBAL_STATE.IsSteelTool())
                     {
-                        return BaseImagePath.Replace(baseImagePath, @"pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\Forms\PartConfiguration\Resources\NonSheathingParts\ImagesFloorMetal");
+                        return BaseImagePath.Replace(defaultImagesRoot, @"pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\Forms\PartConfiguration\Resources\NonSheathingParts\ImagesFloorMetal");
                     }
                     else
                     {
-                        return BaseImagePath.Replace(baseImagePath, @"pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\Forms\PartConfiguration\Resources\NonSheathingParts\ImagesFloorWood");
+                        return BaseImagePath.Replace(defaultImagesRoot, @"pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\Forms\PartConfiguration\Resources\NonSheathingParts\ImagesFloorWood");
                     }
 
                 }
@@ -92,7 +92,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs
                     // falls through and uses BaseImagePath as given.
                     if (GLOBAL_STATE.IsSteelTool())
                     {
-                        return BaseImagePath.Replace(baseImagePath, @"pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\Forms\PartConfiguration\Resources\NonSheathingParts\ImagesM");
+                        return BaseImagePath.Replace(defaultImagesRoot, @"pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\Forms\PartConfiguration\Resources\NonSheathingParts\ImagesM");
                     }
                 }
             }
@@ -102,18 +102,18 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs
                 {
                     if (GLOBAL_STATE.IsSteelTool())
                     {
-                        return BaseImagePath.Replace(baseImagePath, @"pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\Forms\PartConfiguration\Resources\ImagesFloorMetal");
+                        return BaseImagePath.Replace(defaultImagesRoot, @"pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\Forms\PartConfiguration\Resources\ImagesFloorMetal");
                     }
                     else
                     {
-                        return BaseImagePath.Replace(baseImagePath, @"pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\Forms\PartConfiguration\Resources\ImagesFloorWood");
+                        return BaseImagePath.Replace(defaultImagesRoot, @"pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\Forms\PartConfiguration\Resources\ImagesFloorWood");
                     }
                 }
                 else
                 {
                     if (GLOBAL_STATE.IsSteelTool())
                     {
-                        return BaseImagePath.Replace(baseImagePath, @"pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\Forms\PartConfiguration\Resources\ImagesM");
+                        return BaseImagePath.Replace(defaultImagesRoot, @"pack://application:,,,/ObvaRen.Revit.FramingExtensions4D;component\Forms\PartConfiguration\Resources\ImagesM");
                     }
                 }
             }
