@@ -140,7 +140,6 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.SpliSingl
         {
             try
             {
-                var window = (System.Windows.Window)sender;
                 // The field is cleared first, so a later ShowSpliPartForm can open a new window
                 // even if the key press below throws.
                 modelessSplitForm = null;
