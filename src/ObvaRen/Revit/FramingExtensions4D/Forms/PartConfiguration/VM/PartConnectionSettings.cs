@@ -15,12 +15,6 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
         private int _splitAtStudPossition = 0;
 
         /// <summary>
-        /// Gets or sets the display name.
-        /// </summary>
-        [XmlIgnore]
-        public string DisplayName { get; set; } = "";
-
-        /// <summary>
         /// Constructor for the PartConnectionSettings class.
         /// </summary>
         public PartConnectionSettings()

@@ -15,7 +15,7 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.PartConfiguration.View
         /// The header of the group.
         /// </summary>
         [XmlIgnore]
-        public string DisplayName { get; set; }
+        public string DisplayName { get; set; } = "";
 
         /// <summary>
         /// The key of the 2D preview shown while the mouse is over the group (BaseImageName_2D_key).
