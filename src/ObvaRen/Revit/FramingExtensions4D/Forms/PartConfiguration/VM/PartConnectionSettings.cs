@@ -2,7 +2,6 @@ namespace ObvaRen.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
 {
     using ObvaRen.Revit.FramingExtensions4D.Forms.PartConfiguration.View;
     using ObvaRen.Utilities;
-    using System.Xml.Serialization;
 
     /// <summary>
     /// A class representing settings related to part connections.
